@@ -1,0 +1,629 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+
+[Serializable]
+public class HiLowCode : MonoBehaviour
+{
+	public static MainProcessCode mainProcessCode;
+
+	public static GameObject objectHiLowBase;
+
+	public static int state;
+
+	public const int COIN_WARIWARI = 60;
+
+	public const int CHOICE_NULL = 0;
+
+	public const int CHOICE_HI = 1000;
+
+	public const int CHOICE_LOW = 2000;
+
+	public const int RESULT_NULL = 0;
+
+	public const int RESULT_WIN = 1000;
+
+	public const int RESULT_LOSE = 2000;
+
+	public const int RESULT_DRAW = 3000;
+
+	public const int STATE_NULL = 0;
+
+	public const int STATE_TOP = 1000;
+
+	public const int STATE_PLAY = 2000;
+
+	public const int STATE_RESULT = 3000;
+
+	public const int STATE_END = 4000;
+
+	public static bool popupHowto;
+
+	public static int card_top;
+
+	public static int card_under;
+
+	public static int bet_coin;
+
+	public static int choice;
+
+	public static int result;
+
+	public static int coin_count;
+
+	public static float coin_count_add;
+
+	public static float coin_count_base;
+
+	public virtual void Start()
+	{
+		mainProcessCode = (MainProcessCode)GameObject.Find("System/MainProcessCode").GetComponent(typeof(MainProcessCode));
+	}
+
+	/// <summary>
+	/// Enters this minigame: clears the previous scene, shows the how-to popup object (popupHowto
+	/// stays false), and resets all round state before the first setStatus.
+	/// </summary>
+	public virtual void init()
+	{
+		mainProcessCode.destroyAll();
+		MainProcessCode.main_state = 4000;
+		MainProcessCode.sub_state = 0;
+		MainProcessCode.wait_timer = 0;
+		objectHiLowBase = UnityEngine.Object.Instantiate((GameObject)Resources.Load("Prefabs/prefabHiLowBase", typeof(GameObject))) as GameObject;
+		objectHiLowBase.transform.FindChild("popupHowto").gameObject.SetActive(true);
+		popupHowto = false;
+		state = 1000;
+		card_top = 0;
+		card_under = 0;
+		bet_coin = 0;
+		choice = 0;
+		result = 0;
+		coin_count = 0;
+		coin_count_add = 0f;
+		coin_count_base = 0f;
+		setStatus();
+		mainProcessCode.initRectangle();
+		mainProcessCode.showRectangle(2, DataCode.TRAP_TIME2, 2, false);
+		// The ad counter shared with other screens drops once per entry. When it reaches 0 it is
+		// reset to DataCode.INTERSTITIAL_COUNT1 and an interstitial is shown.
+		MainProcessCode.interstitial_counts[1]--;
+		if (MainProcessCode.interstitial_counts[1] <= 0)
+		{
+			MainProcessCode.interstitial_counts[1] = DataCode.INTERSTITIAL_COUNT1;
+			GameObject.Find("AdMobInterstitialCode").SendMessage("ShowInterstitial");
+			MainProcessCode.interstitial_load = false;
+		}
+		if (SoundCode.checkBGM() != 1)
+		{
+			SoundCode.playBGM(1, true);
+		}
+	}
+
+	public virtual void setStatus()
+	{
+		TextMesh textMesh = (TextMesh)objectHiLowBase.transform.FindChild("anim/base/frame_coin/text").GetComponent(typeof(TextMesh));
+		textMesh.text = string.Empty + MainProcessCode.data_coin.ToString("N0");
+		TextMesh textMesh2 = (TextMesh)objectHiLowBase.transform.FindChild("anim/base/frame_complete/text").GetComponent(typeof(TextMesh));
+		textMesh2.text = mainProcessCode.getItemPercent() + "%";
+		switch (state)
+		{
+		default:
+			return;
+		case 0:
+			return;
+		case 1000:
+		{
+			objectHiLowBase.transform.FindChild("anim/base/top").gameObject.SetActive(true);
+			objectHiLowBase.transform.FindChild("anim/base/play").gameObject.SetActive(false);
+			objectHiLowBase.transform.FindChild("anim/base/result").gameObject.SetActive(false);
+			objectHiLowBase.transform.FindChild("anim/base/end").gameObject.SetActive(false);
+			// Bet buttons above BET_MAX are hidden and the rest are re-centred: 100 and 500 at x =
+			// ±0.75, or 100 alone at x = 0.
+			if (DataCode.BET_MAX < 1000)
+			{
+				objectHiLowBase.transform.FindChild("anim/base/top/INPUT_BUTTON_BET1000").gameObject.SetActive(false);
+				float num = -0.75f;
+				Vector3 position = objectHiLowBase.transform.FindChild("anim/base/top/INPUT_BUTTON_BET100").transform.position;
+				position.x = num;
+				objectHiLowBase.transform.FindChild("anim/base/top/INPUT_BUTTON_BET100").transform.position = position;
+				float num3 = 0.75f;
+				Vector3 position2 = objectHiLowBase.transform.FindChild("anim/base/top/INPUT_BUTTON_BET500").transform.position;
+				position2.x = num3;
+				objectHiLowBase.transform.FindChild("anim/base/top/INPUT_BUTTON_BET500").transform.position = position2;
+			}
+			if (DataCode.BET_MAX < 500)
+			{
+				objectHiLowBase.transform.FindChild("anim/base/top/INPUT_BUTTON_BET500").gameObject.SetActive(false);
+				float num5 = 0f;
+				Vector3 position3 = objectHiLowBase.transform.FindChild("anim/base/top/INPUT_BUTTON_BET100").transform.position;
+				position3.x = num5;
+				objectHiLowBase.transform.FindChild("anim/base/top/INPUT_BUTTON_BET100").transform.position = position3;
+			}
+			TextMesh textMesh3 = (TextMesh)objectHiLowBase.transform.FindChild("anim/base/top/frame_bet/text").GetComponent(typeof(TextMesh));
+			textMesh3.text = string.Empty + bet_coin.ToString("N0");
+			if (bet_coin == 0)
+			{
+				objectHiLowBase.transform.FindChild("anim/base/top/INPUT_BUTTON_START").gameObject.SetActive(false);
+				objectHiLowBase.transform.FindChild("anim/base/top/INPUT_BUTTON_START_GRAY").gameObject.SetActive(true);
+			}
+			else
+			{
+				objectHiLowBase.transform.FindChild("anim/base/top/INPUT_BUTTON_START").gameObject.SetActive(true);
+				objectHiLowBase.transform.FindChild("anim/base/top/INPUT_BUTTON_START_GRAY").gameObject.SetActive(false);
+			}
+			TextMesh textMesh4 = (TextMesh)objectHiLowBase.transform.FindChild("anim/base/top/text_bet_max").GetComponent(typeof(TextMesh));
+			textMesh4.text = "最大BET数" + DataCode.BET_MAX.ToString("N0");
+			return;
+		}
+		case 2000:
+		{
+			objectHiLowBase.transform.FindChild("anim/base/top").gameObject.SetActive(false);
+			objectHiLowBase.transform.FindChild("anim/base/play").gameObject.SetActive(true);
+			objectHiLowBase.transform.FindChild("anim/base/result").gameObject.SetActive(false);
+			objectHiLowBase.transform.FindChild("anim/base/end").gameObject.SetActive(false);
+			// The stake text is set here only when no coin animation is running, so it does not
+			// overwrite the animated value.
+			if (coin_count == 0)
+			{
+				TextMesh textMesh5 = (TextMesh)objectHiLowBase.transform.FindChild("anim/base/play/text_coin").GetComponent(typeof(TextMesh));
+				textMesh5.text = string.Empty + bet_coin.ToString("N0");
+			}
+			SpriteRenderer spriteRenderer = (SpriteRenderer)objectHiLowBase.transform.FindChild("anim/base/play/card_top").GetComponent(typeof(SpriteRenderer));
+			spriteRenderer.sprite = mainProcessCode.spriteCard[card_top];
+			SpriteRenderer spriteRenderer2 = (SpriteRenderer)objectHiLowBase.transform.FindChild("anim/base/play/card_under").GetComponent(typeof(SpriteRenderer));
+			spriteRenderer2.sprite = mainProcessCode.spriteCardBack;
+			return;
+		}
+		case 3000:
+		{
+			objectHiLowBase.transform.FindChild("anim/base/top").gameObject.SetActive(false);
+			objectHiLowBase.transform.FindChild("anim/base/play").gameObject.SetActive(false);
+			objectHiLowBase.transform.FindChild("anim/base/result").gameObject.SetActive(true);
+			objectHiLowBase.transform.FindChild("anim/base/end").gameObject.SetActive(false);
+			if (coin_count == 0)
+			{
+				TextMesh textMesh6 = (TextMesh)objectHiLowBase.transform.FindChild("anim/base/result/text_coin").GetComponent(typeof(TextMesh));
+				textMesh6.text = string.Empty + bet_coin.ToString("N0");
+			}
+			SpriteRenderer spriteRenderer3 = (SpriteRenderer)objectHiLowBase.transform.FindChild("anim/base/result/card_top").GetComponent(typeof(SpriteRenderer));
+			spriteRenderer3.sprite = mainProcessCode.spriteCard[card_top];
+			SpriteRenderer spriteRenderer4 = (SpriteRenderer)objectHiLowBase.transform.FindChild("anim/base/result/card_under").GetComponent(typeof(SpriteRenderer));
+			spriteRenderer4.sprite = mainProcessCode.spriteCard[card_under];
+			objectHiLowBase.transform.FindChild("anim/base/result/INPUT_BUTTON_END").gameObject.SetActive(false);
+			objectHiLowBase.transform.FindChild("anim/base/result/INPUT_BUTTON_NEXT").gameObject.SetActive(false);
+			return;
+		}
+		case 4000:
+			objectHiLowBase.transform.FindChild("anim/base/top").gameObject.SetActive(false);
+			objectHiLowBase.transform.FindChild("anim/base/play").gameObject.SetActive(false);
+			objectHiLowBase.transform.FindChild("anim/base/result").gameObject.SetActive(false);
+			objectHiLowBase.transform.FindChild("anim/base/end").gameObject.SetActive(true);
+			TextMesh textMesh7 = (TextMesh)objectHiLowBase.transform.FindChild("anim/base/end/frame_end/text").GetComponent(typeof(TextMesh));
+			textMesh7.text = "<color=red><size=90>" + bet_coin.ToString("N0") + "</size></color> GET";
+			return;
+		}
+	}
+
+	public virtual void setStatusCoin(float num)
+	{
+		int value = 0;
+		// The animated float is truncated for display. Example: 1249.9 shows as 1,249.
+		value = (int)num;
+		TextMesh textMesh = (TextMesh)objectHiLowBase.transform.FindChild("anim/base/frame_coin/text").GetComponent(typeof(TextMesh));
+		textMesh.text = string.Empty + value.ToString("N0");
+	}
+
+	public virtual void setStatusBet(float num)
+	{
+		int value = 0;
+		value = (int)num;
+		TextMesh textMesh = (TextMesh)objectHiLowBase.transform.FindChild("anim/base/result/text_coin").GetComponent(typeof(TextMesh));
+		textMesh.text = string.Empty + value.ToString("N0");
+	}
+
+	public virtual void destroy()
+	{
+		UnityEngine.Object.Destroy(objectHiLowBase);
+		objectHiLowBase = null;
+		Resources.UnloadAsset(objectHiLowBase);
+	}
+
+	public virtual void setGame()
+	{
+		int roll = 0;
+		// The stake leaves the saved balance before any card is drawn, so closing the game
+		// mid-round keeps the loss. Wins are only added back and saved in the end-state count-up.
+		MainProcessCode.data_coin -= bet_coin;
+		mainProcessCode.saveData();
+		// Cards are indices 0..51 into spriteCard; index % 13 is the rank, with remainder 0
+		// treated as 13 in openGame. Example: 25 % 13 = 12, 26 % 13 = 0, so rank 13.
+		card_top = UnityEngine.Random.Range(0, 52);
+		card_under = UnityEngine.Random.Range(0, 52);
+		// One round in five (roll 0..19) replaces the top card with rank 6..10 of a random suit,
+		// so the shown card is more often a middle rank. Example: rank 8, suit roll 2 gives 2 * 13
+		// + 8 = 34.
+		roll = UnityEngine.Random.Range(0, 100);
+		if (roll < 20)
+		{
+			card_top = UnityEngine.Random.Range(6, 11);
+			roll = UnityEngine.Random.Range(0, 4);
+			card_top = roll * 13 + card_top;
+		}
+	}
+
+	public virtual void openGame(int _choice)
+	{
+		int topRank = 0;
+		int underRank = 0;
+		float num = 0f;
+		float num2 = 0f;
+		choice = _choice;
+		// Equal ranks are a draw whatever the choice: result becomes RESULT_DRAW and bet_coin is
+		// left unchanged, so the same stake carries into the next round.
+		topRank = ((card_top % 13 != 0) ? (card_top % 13) : 13);
+		underRank = ((card_under % 13 != 0) ? (card_under % 13) : 13);
+		if (topRank == underRank)
+		{
+			result = 3000;
+		}
+		else if (choice == 1000)
+		{
+			if (underRank > topRank)
+			{
+				result = 1000;
+			}
+			else
+			{
+				result = 2000;
+			}
+		}
+		else if (choice == 2000)
+		{
+			if (underRank > topRank)
+			{
+				result = 2000;
+			}
+			else
+			{
+				result = 1000;
+			}
+		}
+		// setStatus runs before bet_coin changes, so the result screen first shows the old stake.
+		// The 60-frame count in process then moves the shown value from there to the new one.
+		setStatus();
+		if (result == 1000)
+		{
+			// A win starts a 60-frame count-up from the old stake to double. Example: bet 500 adds
+			// 500 / 60 ≈ 8.33 per frame, reaching 1000.
+			num = bet_coin;
+			num2 = 60f;
+			coin_count = 60;
+			coin_count_add = num / num2;
+			coin_count_base = bet_coin;
+			// bet_coin now holds the doubled stake. It is paid into data_coin only when the player
+			// cashes out.
+			bet_coin *= 2;
+		}
+		else if (result == 2000)
+		{
+			// A loss counts the shown stake down to 0 over 60 frames with the same per-frame step,
+			// negated.
+			num = bet_coin;
+			num2 = 60f;
+			coin_count = 60;
+			coin_count_add = num / num2;
+			coin_count_add = 0f - coin_count_add;
+			coin_count_base = bet_coin;
+			bet_coin = 0;
+		}
+		else if (result == 3000)
+		{
+		}
+	}
+
+	public virtual void nextGame(int _result)
+	{
+		int roll = 0;
+		// Deals a fresh pair for the next round using the same 20% middle-rank rule as setGame,
+		// but without charging the balance; the carried bet_coin is the stake. _result is not
+		// read.
+		card_top = UnityEngine.Random.Range(0, 52);
+		card_under = UnityEngine.Random.Range(0, 52);
+		roll = UnityEngine.Random.Range(0, 100);
+		if (roll < 20)
+		{
+			card_top = UnityEngine.Random.Range(6, 11);
+			roll = UnityEngine.Random.Range(0, 4);
+			card_top = roll * 13 + card_top;
+		}
+	}
+
+	public virtual void process()
+	{
+		bool pressed = false;
+		int remain = 0;
+		int total = 0;
+		float num = 0f;
+		float num2 = 0f;
+		// pressed is always true, so each check below reads "was this input triggered".
+		pressed = true;
+		// While the how-to popup is open, only its close input is handled; every other state is
+		// frozen.
+		if (popupHowto)
+		{
+			if (pressed == mainProcessCode.checkInput(20000017))
+			{
+				popupHowto = false;
+				mainProcessCode.setAnimation((Animation)objectHiLowBase.transform.FindChild("popupHowto/anim").GetComponent(typeof(Animation)), "popup_out");
+			}
+			return;
+		}
+		switch (state)
+		{
+		default:
+			return;
+		case 0:
+			return;
+		case 1000:
+			// A nonzero coin_count means the 60-frame balance animation started by the start input
+			// is running. Input is ignored until it reaches 0, then the round is dealt.
+			if (coin_count != 0)
+			{
+				coin_count--;
+				coin_count_base += coin_count_add;
+				if (coin_count <= 0)
+				{
+					coin_count = 0;
+					state = 2000;
+					setGame();
+					setStatus();
+					mainProcessCode.hideRectangle();
+				}
+				else
+				{
+					setStatusCoin(coin_count_base);
+				}
+				break;
+			}
+			if (pressed == mainProcessCode.checkInput(20000004))
+			{
+				SoundCode.playSE(0, true);
+				mainProcessCode.hideRectangle();
+				// Reloads the interstitial only when no load is pending; init clears the flag
+				// after showing one.
+				if (!MainProcessCode.interstitial_load)
+				{
+					GameObject.Find("AdMobInterstitialCode").SendMessage("DestroyInterstitial");
+					GameObject.Find("AdMobInterstitialCode").SendMessage("LoadInterstitial");
+					MainProcessCode.interstitial_load = true;
+				}
+				mainProcessCode.setChangeState(2000, 0);
+			}
+			if (pressed == mainProcessCode.checkInput(30000008))
+			{
+				SoundCode.playSE(0, true);
+				bet_coin = 0;
+				setStatus();
+			}
+			if (pressed == mainProcessCode.checkInput(30000005))
+			{
+				SoundCode.playSE(0, true);
+				// A bet step is accepted only if the new total is still covered by the balance and
+				// stays at or below DataCode.BET_MAX. Otherwise the press does nothing.
+				remain = bet_coin + 100;
+				remain = MainProcessCode.data_coin - remain;
+				total = bet_coin + 100;
+				if (remain >= 0 && total <= DataCode.BET_MAX)
+				{
+					bet_coin += 100;
+					setStatus();
+				}
+			}
+			if (pressed == mainProcessCode.checkInput(30000006))
+			{
+				SoundCode.playSE(0, true);
+				remain = bet_coin + 500;
+				remain = MainProcessCode.data_coin - remain;
+				total = bet_coin + 500;
+				if (remain >= 0 && total <= DataCode.BET_MAX)
+				{
+					bet_coin += 500;
+					setStatus();
+				}
+			}
+			if (pressed == mainProcessCode.checkInput(30000007))
+			{
+				SoundCode.playSE(0, true);
+				remain = bet_coin + 1000;
+				remain = MainProcessCode.data_coin - remain;
+				total = bet_coin + 1000;
+				if (remain >= 0 && total <= DataCode.BET_MAX)
+				{
+					bet_coin += 1000;
+					setStatus();
+				}
+			}
+			if (pressed == mainProcessCode.checkInput(20000003))
+			{
+				SoundCode.playSE(0, true);
+				// With no bet the start input does nothing, matching the grayed start button that
+				// setStatus shows.
+				if (bet_coin != 0)
+				{
+					num = bet_coin;
+					num2 = 60f;
+					coin_count = 60;
+					coin_count_add = num / num2;
+					coin_count_add = 0f - coin_count_add;
+					// The countdown starts from the balance before deduction; setGame subtracts
+					// the stake when the animation ends.
+					coin_count_base = MainProcessCode.data_coin;
+				}
+			}
+			if (pressed == mainProcessCode.checkInput(20000016))
+			{
+				popupHowto = true;
+				mainProcessCode.setAnimation((Animation)objectHiLowBase.transform.FindChild("popupHowto/anim").GetComponent(typeof(Animation)), "popup_in");
+			}
+			break;
+		case 2000:
+			if (pressed == mainProcessCode.checkInput(30000003))
+			{
+				SoundCode.playSE(0, true);
+				state = 3000;
+				openGame(1000);
+				playWinOrLose(result);
+				// The END and NEXT buttons are hidden by setStatus in the result state and shown
+				// 1.5 s later, so the outcome animation plays before the player can move on.
+				Invoke("invoke_SHOW_RESULT_BUTTONS", 1.5f);
+			}
+			if (pressed == mainProcessCode.checkInput(30000004))
+			{
+				SoundCode.playSE(0, true);
+				state = 3000;
+				openGame(2000);
+				playWinOrLose(result);
+				Invoke("invoke_SHOW_RESULT_BUTTONS", 1.5f);
+			}
+			if (pressed == mainProcessCode.checkInput(20000016))
+			{
+				popupHowto = true;
+				mainProcessCode.setAnimation((Animation)objectHiLowBase.transform.FindChild("popupHowto/anim").GetComponent(typeof(Animation)), "popup_in");
+			}
+			break;
+		case 3000:
+			// Input in the result state waits until the win or loss coin animation has finished.
+			if (coin_count != 0)
+			{
+				coin_count--;
+				coin_count_base += coin_count_add;
+				if (coin_count <= 0)
+				{
+					coin_count = 0;
+					setStatus();
+				}
+				else
+				{
+					setStatusBet(coin_count_base);
+				}
+				break;
+			}
+			if (pressed == mainProcessCode.checkInput(20000010))
+			{
+				SoundCode.playSE(0, true);
+				if (result == 3000)
+				{
+					state = 2000;
+					nextGame(3000);
+					setStatus();
+				}
+				else if (result == 1000)
+				{
+					state = 2000;
+					nextGame(1000);
+					setStatus();
+				}
+				else if (result == 2000)
+				{
+					// After a loss the stake is already 0, so the flow returns to the betting
+					// screen with a new bet.
+					state = 1000;
+					bet_coin = 0;
+					setStatus();
+					mainProcessCode.initRectangle();
+					mainProcessCode.showRectangle(2, DataCode.TRAP_TIME2, 2, false);
+				}
+			}
+			if (pressed == mainProcessCode.checkInput(20000009))
+			{
+				SoundCode.playSE(0, true);
+				state = 4000;
+				setStatus();
+				// Cash-out counts the displayed balance up by the current bet_coin over 60 frames.
+				// bet_coin is 0 here after a loss, so the count-up adds nothing.
+				num = bet_coin;
+				num2 = 60f;
+				coin_count = 60;
+				coin_count_add = num / num2;
+				coin_count_base = MainProcessCode.data_coin;
+				mainProcessCode.initRectangle();
+				mainProcessCode.showRectangle(2, DataCode.TRAP_TIME3, 3, false);
+			}
+			if (pressed == mainProcessCode.checkInput(20000016))
+			{
+				popupHowto = true;
+				mainProcessCode.setAnimation((Animation)objectHiLowBase.transform.FindChild("popupHowto/anim").GetComponent(typeof(Animation)), "popup_in");
+			}
+			break;
+		case 4000:
+			// Leaving the end screen is blocked until the payout animation has finished and the
+			// balance is saved.
+			if (!(coin_count != 0))
+			{
+				if (pressed == mainProcessCode.checkInput(20000013))
+				{
+					SoundCode.playSE(0, true);
+					mainProcessCode.hideRectangle();
+					if (!MainProcessCode.interstitial_load)
+					{
+						GameObject.Find("AdMobInterstitialCode").SendMessage("DestroyInterstitial");
+						GameObject.Find("AdMobInterstitialCode").SendMessage("LoadInterstitial");
+						MainProcessCode.interstitial_load = true;
+					}
+					mainProcessCode.setChangeState(2000, 0);
+				}
+				break;
+			}
+			coin_count--;
+			coin_count_base += coin_count_add;
+			if (coin_count <= 0)
+			{
+				coin_count = 0;
+				// The winnings are credited once, on the last animation frame, then capped at
+				// 9,999,999 before saving.
+				MainProcessCode.data_coin += bet_coin;
+				if (MainProcessCode.data_coin > 9999999)
+				{
+					MainProcessCode.data_coin = 9999999;
+				}
+				mainProcessCode.saveData();
+				setStatus();
+			}
+			else
+			{
+				setStatusCoin(coin_count_base);
+			}
+			break;
+		}
+	}
+
+	public virtual void playWinOrLose(int _result)
+	{
+		// This checks the field result, not the parameter; callers pass result, so both match.
+		if (result == 1000)
+		{
+			SoundCode.playSE(5, true);
+			mainProcessCode.setAnimation((Animation)objectHiLowBase.transform.FindChild("anim/base/result/win/anim").GetComponent(typeof(Animation)), "win");
+		}
+		else if (result == 2000)
+		{
+			SoundCode.playSE(6, true);
+			mainProcessCode.setAnimation((Animation)objectHiLowBase.transform.FindChild("anim/base/result/lose/anim").GetComponent(typeof(Animation)), "lose");
+		}
+		else if (result == 3000)
+		{
+			mainProcessCode.setAnimation((Animation)objectHiLowBase.transform.FindChild("anim/base/result/draw/anim").GetComponent(typeof(Animation)), "draw");
+		}
+	}
+
+	public virtual void invoke_SHOW_RESULT_BUTTONS()
+	{
+		objectHiLowBase.transform.FindChild("anim/base/result/INPUT_BUTTON_END").gameObject.SetActive(true);
+		objectHiLowBase.transform.FindChild("anim/base/result/INPUT_BUTTON_NEXT").gameObject.SetActive(true);
+	}
+
+	public virtual void Main()
+	{
+	}
+}
