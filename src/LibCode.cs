@@ -47,6 +47,28 @@ public partial class LibCode : MonoBehaviour {
 
 	}
 
+	/// <summary>
+	/// Shows the page's 20 cells: an owned item its thumbnail, an unowned one the off thumbnail,
+	/// and the "new" mark on an owned item not yet viewed.
+	/// </summary>
+	public virtual void setPage(){
+		int i = 0;
+		int index = 0;
+		Transform cell;
+
+		for( i = 0; i < 20; i++ ){
+			index = page * 20 + i;
+			cell = objectLibBase.transform.FindChild("anim/base/INPUT_BUTTON_CELL_" + i);
+
+			if( MainProcessCode.data_items[index] == 1 ){
+				((SpriteRenderer)cell.GetComponent( (System.Type)typeof(SpriteRenderer) )).sprite = mainProcessCode.spriteThumbernails[DataCode.getItemData_IMG1(index)];
+			}else{
+				((SpriteRenderer)cell.GetComponent( (System.Type)typeof(SpriteRenderer) )).sprite = mainProcessCode.spriteTumbernail_off;
+			}
+			cell.FindChild("new").gameObject.SetActive( MainProcessCode.data_items[index] == 1 && MainProcessCode.data_looks[index] == 1 );
+		}
+	}
+
 	public virtual void destroy(){
 		int i = 0;
 

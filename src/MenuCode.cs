@@ -207,11 +207,11 @@ public class MenuCode : MonoBehaviour {
 				qa_select = 0;
 
 				popupQA = false;
-				mainProcessCode.setAnimation (objectMenuBase.transform.FindChild ("popupQA/anim").GetComponent (typeof(Animation)), "popup_moment_out");
+				mainProcessCode.setAnimation ((Animation)objectMenuBase.transform.FindChild ("popupQA/anim").GetComponent (typeof(Animation)), "popup_moment_out");
 
 				setStatusPopupQANext ();
 				popupQANext = true;
-				mainProcessCode.setAnimation (objectMenuBase.transform.FindChild ("popupQANext/anim").GetComponent (typeof(Animation)), "popup_moment_in");
+				mainProcessCode.setAnimation ((Animation)objectMenuBase.transform.FindChild ("popupQANext/anim").GetComponent (typeof(Animation)), "popup_moment_in");
 
 				//タップテスト
 				mainProcessCode.initRectangle ();
@@ -224,11 +224,11 @@ public class MenuCode : MonoBehaviour {
 				qa_select = 1;
 
 				popupQA = false;
-				mainProcessCode.setAnimation (objectMenuBase.transform.FindChild ("popupQA/anim").GetComponent (typeof(Animation)), "popup_moment_out");
+				mainProcessCode.setAnimation ((Animation)objectMenuBase.transform.FindChild ("popupQA/anim").GetComponent (typeof(Animation)), "popup_moment_out");
 
 				setStatusPopupQANext ();
 				popupQANext = true;
-				mainProcessCode.setAnimation (objectMenuBase.transform.FindChild ("popupQANext/anim").GetComponent (typeof(Animation)), "popup_moment_in");
+				mainProcessCode.setAnimation ((Animation)objectMenuBase.transform.FindChild ("popupQANext/anim").GetComponent (typeof(Animation)), "popup_moment_in");
 
 				//タップテスト
 				mainProcessCode.initRectangle ();
@@ -242,7 +242,7 @@ public class MenuCode : MonoBehaviour {
 				// 9,999,999 like the login bonus.
 				if (qa_count >= DataCode.QA_USE_MAX) {
 					popupQANext = false;
-					mainProcessCode.setAnimation (objectMenuBase.transform.FindChild ("popupQANext/anim").GetComponent (typeof(Animation)), "popup_out");
+					mainProcessCode.setAnimation ((Animation)objectMenuBase.transform.FindChild ("popupQANext/anim").GetComponent (typeof(Animation)), "popup_out");
 
 					//タップテスト
 					mainProcessCode.hideRectangle ();
@@ -258,11 +258,11 @@ public class MenuCode : MonoBehaviour {
 					Invoke ("invoke_POPUP_COIN_GET", 0.5f);
 				} else {
 					popupQANext = false;
-					mainProcessCode.setAnimation (objectMenuBase.transform.FindChild ("popupQANext/anim").GetComponent (typeof(Animation)), "popup_moment_out");
+					mainProcessCode.setAnimation ((Animation)objectMenuBase.transform.FindChild ("popupQANext/anim").GetComponent (typeof(Animation)), "popup_moment_out");
 
 					setStatusPopupQA ();
 					popupQA = true;
-					mainProcessCode.setAnimation (objectMenuBase.transform.FindChild ("popupQA/anim").GetComponent (typeof(Animation)), "popup_moment_in");
+					mainProcessCode.setAnimation ((Animation)objectMenuBase.transform.FindChild ("popupQA/anim").GetComponent (typeof(Animation)), "popup_moment_in");
 
 					//タップテスト
 					mainProcessCode.initRectangle ();
@@ -273,19 +273,19 @@ public class MenuCode : MonoBehaviour {
 			if (buttonFlag == mainProcessCode.checkInput (MainProcessCode.CINPUT_20000013)) {
 				SoundCode.playSE (SoundCode.SE_ID0, true);
 				popupCoinGet = false;
-				mainProcessCode.setAnimation (objectMenuBase.transform.FindChild ("popupCoinGet/anim").GetComponent (typeof(Animation)), "popup_out");
+				mainProcessCode.setAnimation ((Animation)objectMenuBase.transform.FindChild ("popupCoinGet/anim").GetComponent (typeof(Animation)), "popup_out");
 			}
 		} else if (popupLoginBonus == true) {
 			if (buttonFlag == mainProcessCode.checkInput (MainProcessCode.CINPUT_20000013)) {
 				SoundCode.playSE (SoundCode.SE_ID0, true);
 				popupLoginBonus = false;
-				mainProcessCode.setAnimation (objectMenuBase.transform.FindChild ("popupLoginBonus/anim").GetComponent (typeof(Animation)), "popup_out");
+				mainProcessCode.setAnimation ((Animation)objectMenuBase.transform.FindChild ("popupLoginBonus/anim").GetComponent (typeof(Animation)), "popup_out");
 			}
 		} else if (popupCoinNo == true) {
 			if (buttonFlag == mainProcessCode.checkInput (MainProcessCode.CINPUT_20000013)) {
 				SoundCode.playSE (SoundCode.SE_ID0, true);
 				popupCoinNo = false;
-				mainProcessCode.setAnimation (objectMenuBase.transform.FindChild ("popupCoinNo/anim").GetComponent (typeof(Animation)), "popup_out");
+				mainProcessCode.setAnimation ((Animation)objectMenuBase.transform.FindChild ("popupCoinNo/anim").GetComponent (typeof(Animation)), "popup_out");
 			}
 		} else {
 			if (buttonFlag == mainProcessCode.checkInput (MainProcessCode.CINPUT_30000002)) {
@@ -295,7 +295,7 @@ public class MenuCode : MonoBehaviour {
 					mainProcessCode.setChangeState (MainProcessCode.MAINPROCESS_5000_JUMP, MainProcessCode.MAINPROCESS_5000_JUMP_MAIN);
 				} else {
 					popupCoinNo = true;
-					mainProcessCode.setAnimation (objectMenuBase.transform.FindChild ("popupCoinNo/anim").GetComponent (typeof(Animation)), "popup_in");
+					mainProcessCode.setAnimation ((Animation)objectMenuBase.transform.FindChild ("popupCoinNo/anim").GetComponent (typeof(Animation)), "popup_in");
 				}
 			}
 			if (buttonFlag == mainProcessCode.checkInput (MainProcessCode.CINPUT_30000000)) {
@@ -338,7 +338,7 @@ public class MenuCode : MonoBehaviour {
 				qa_select = 0;
 				setStatusPopupQA ();
 				popupQA = true;
-				mainProcessCode.setAnimation (objectMenuBase.transform.FindChild ("popupQA/anim").GetComponent (typeof(Animation)), "popup_in");
+				mainProcessCode.setAnimation ((Animation)objectMenuBase.transform.FindChild ("popupQA/anim").GetComponent (typeof(Animation)), "popup_in");
 
 				//タップテスト
 				mainProcessCode.initRectangle ();
@@ -363,7 +363,7 @@ public class MenuCode : MonoBehaviour {
 	// </summary>
 	public virtual void invoke_POPUP_COIN_GET () {
 		popupCoinGet = true;
-		mainProcessCode.setAnimation (objectMenuBase.transform.FindChild ("popupCoinGet/anim").GetComponent (typeof(Animation)), "popup_in");
+		mainProcessCode.setAnimation ((Animation)objectMenuBase.transform.FindChild ("popupCoinGet/anim").GetComponent (typeof(Animation)), "popup_in");
 	}
 
 	/// <summary>
@@ -371,6 +371,6 @@ public class MenuCode : MonoBehaviour {
 	// </summary>
 	public virtual void invoke_POPUP_LOGIN_BONUS () {
 		popupLoginBonus = true;
-		mainProcessCode.setAnimation (objectMenuBase.transform.FindChild ("popupLoginBonus/anim").GetComponent (typeof(Animation)), "popup_in");
+		mainProcessCode.setAnimation ((Animation)objectMenuBase.transform.FindChild ("popupLoginBonus/anim").GetComponent (typeof(Animation)), "popup_in");
 	}
 }

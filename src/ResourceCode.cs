@@ -72,7 +72,7 @@ public class ResourceCode : MonoBehaviour {
 				connectionCode.connectionNull();
 
 				//エラー表示
-				mainProcessCode.setAnimation (objectResourceBase.transform.FindChild ("popupError/anim").GetComponent (typeof(Animation)), "popup_in");
+				mainProcessCode.setAnimation ((Animation)objectResourceBase.transform.FindChild ("popupError/anim").GetComponent (typeof(Animation)), "popup_in");
 			}
 			break;
 
@@ -126,7 +126,7 @@ public class ResourceCode : MonoBehaviour {
 				MainProcessCode.sub_state = MainProcessCode.MAINPROCESS_1000_RESOURCE_MAIN;
 
 				//エラー非表示
-				mainProcessCode.setAnimation (objectResourceBase.transform.FindChild ("popupError/anim").GetComponent (typeof(Animation)), "popup_out");
+				mainProcessCode.setAnimation ((Animation)objectResourceBase.transform.FindChild ("popupError/anim").GetComponent (typeof(Animation)), "popup_out");
 			}
 			break;
 		}
@@ -140,6 +140,6 @@ public class ResourceCode : MonoBehaviour {
 		objectResourceBase.transform.FindChild ("popupError/anim/base/INPUT_BUTTON_RETRY").transform.localScale = Vector2.zero;
 	}
 	public virtual void error_INPUT_BUTTON_RETRY () {
-		mainProcessCode.setAnimation (objectResourceBase.transform.FindChild ("popupError/anim/base/INPUT_BUTTON_RETRY").GetComponent (typeof(Animation)), "button_in");
+		mainProcessCode.setAnimation ((Animation)objectResourceBase.transform.FindChild ("popupError/anim/base/INPUT_BUTTON_RETRY").GetComponent (typeof(Animation)), "button_in");
 	}
 }

@@ -5,6 +5,9 @@ using UnityEngine;
 /// call or the player objects are still null.
 /// </summary>
 public class SoundCode : MonoBehaviour {
+	// ポンと音、メニューのBGM
+	public const int SE_ID0 = 0;
+	public const int BGM_ID0 = 0;
 	public AudioClip[] bgmClip = new AudioClip[8];
 	public AudioClip[] seClip = new AudioClip[24];
 	static public GameObject objectSoundBGM;
