@@ -1433,7 +1433,10 @@ public class MainProcessCode : MonoBehaviour
 	public void debugSendRetention()
 	{
 
+		// リテンションを増やす
+		data_retention							+= 1;
 
+		GameObject.Find("FirebaseAnalyticsCode").SendMessage( "AnalyticsSend", "リテンション,リテンション," + string.Empty + data_retention  );
 
 	}
 

@@ -91,10 +91,14 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void tapsOnEmptySpaceAreCounted () {
+	public void theHundredthTapOnEmptySpaceSendsTheRetentionAndSaves () {
 		Game.menu ();
+		for (int i = 0; i < 99; i++) Scene.tap (null);
+		Assert.Equal (99, MenuCode.menu_count);
+		Assert.Equal (0, MainProcessCode.data_retention);
 		Scene.tap (null);
-		Scene.tap (null);
-		Assert.Equal (2, MenuCode.menu_count);
+		Assert.Equal (1, MainProcessCode.data_retention);
+		Assert.Contains ("FirebaseAnalyticsCode.AnalyticsSend リテンション,リテンション,1", Host.log);
+		Assert.Contains ("data_retention\t1", Game.saved ());
 	}
 }

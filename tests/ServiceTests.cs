@@ -48,6 +48,16 @@ public class ServiceTests {
 	}
 
 	[Fact]
+	public void theQuitStepsQuitOnTheSecondFrame () {
+		AdfurikunCode adf = adfurikun ();
+		typeof(AdfurikunCode).GetField ("sceneState", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue (adf, AdfurikunCode.SCENE_STATE.QUIT_WAIT);
+		Host.frame ();
+		Assert.False (Host.quitting);
+		Host.frame ();
+		Assert.True (Host.quitting);
+	}
+
+	[Fact]
 	public void aPauseReschedulesTheNotificationsSuspendsAndSaves () {
 		Game.menu ();
 		MainProcessCode.data_coin = 777;

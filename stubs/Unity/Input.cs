@@ -45,7 +45,7 @@ namespace UnityEngine {
 		}
 	}
 
-	// A square of SIZE world units around its object's position.
+	// Hit within SIZE world units of its object's position, across and up (a square).
 	public class Collider2D : Component {
 		internal const float SIZE = 0.04f;
 	}
