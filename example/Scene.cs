@@ -132,7 +132,8 @@ public static class Scene {
 	/// <summary>
 	/// What the screen shows: each active text (path and text), sprite (path and sprite name),
 	/// animation (path and the clip last played), each other active button, and each other
-	/// active part inside a screen that holds nothing below it (a mark).
+	/// active part inside a screen that holds nothing below it (a mark), and each active screen
+	/// that holds nothing (an overlay).
 	/// </summary>
 	public static string screen () {
 		StringBuilder lines = new StringBuilder ();
@@ -145,7 +146,7 @@ public static class Scene {
 				if (component is SpriteRenderer) lines.Append ("sprite " + path (obj) + " = " + ((SpriteRenderer)component).sprite + "\n");
 				if (component is Animation && ((Animation)component).played != null) lines.Append ("anim   " + path (obj) + " = " + ((Animation)component).played + "\n");
 			}
-			if (lines.Length == count && obj.prefab && (obj.name.StartsWith ("INPUT_BUTTON_") || obj.transform.children.Count == 0 && obj.transform.parent.parent != null)) lines.Append ("shown  " + path (obj) + "\n");
+			if (lines.Length == count && obj.prefab && (obj.name.StartsWith ("INPUT_BUTTON_") || obj.transform.children.Count == 0 && (obj.transform.parent == null || obj.transform.parent.parent != null))) lines.Append ("shown  " + path (obj) + "\n");
 		}
 		return lines.ToString ();
 	}

@@ -22,6 +22,7 @@ public class RectangleTests {
 		Assert.True (MainProcessCode.objectRectangleTrapBase.activeSelf);
 		Assert.Contains ("AdMobMediumRectangleCode.ShowMediumRectangle 1", Host.log);
 		Assert.Equal (DataCode.TRAP_COUNT1, MainProcessCode.trap_counts[1]);
+		Assert.Contains ("prefabRectangleTrapBase(Clone)", Scene.screen ());
 		Game.tap ("INPUT_BUTTON_SOUND_ON");
 		Assert.Equal (1, MainProcessCode.data_volume);
 
@@ -29,6 +30,7 @@ public class RectangleTests {
 		Assert.False (MainProcessCode.objectRectangleTrapBase.activeSelf);
 		Assert.Equal (MainProcessCode.RECTANGLE_TYPE_NORMAL, MainProcessCode.rectangle_type);
 		Assert.Contains ("AdMobBannerCode.ShowBanner", Host.log);
+		Assert.DoesNotContain ("prefabRectangleTrapBase(Clone)", Scene.screen ());
 		Game.tap ("INPUT_BUTTON_SOUND_ON");
 		Assert.Equal (0, MainProcessCode.data_volume);
 	}
