@@ -80,7 +80,7 @@ public class GachaCode : MonoBehaviour {
 				mainProcessCode.firebaseCardGet (MainProcessCode.item_get);
 
 				//カプセルの色
-				((SpriteRenderer)objectGachaBase.transform.FindChild("anim/base/INPUT_BUTTON_CAPSULE").GetComponent(typeof(SpriteRenderer))).sprite = mainProcessCode.spriteCapsuleColors [Random.Range (0, 4)];
+				((SpriteRenderer)objectGachaBase.transform.FindChild("anim/base/INPUT_BUTTON_CAPSULE").GetComponent(typeof(SpriteRenderer))).sprite = mainProcessCode.spriteCapsuleColors [Random.Range (0, mainProcessCode.spriteCapsuleColors.Length)];
 
 				state = 1;
 				setStatus ();
