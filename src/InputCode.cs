@@ -262,8 +262,14 @@ public class InputCode : MonoBehaviour {
 					}
 				}
 				else{
-					// Stationary and cancelled phases report nothing this frame.
+					// Stationary and cancelled phases report nothing this frame; a cancelled touch
+					// also drops its pressed button, as sliding off every collider does.
 					input_status[i] = INPUT_NULL;
+					if( Input.GetTouch(i).phase == TouchPhase.Canceled && this.hitObject2D != null ){
+						this.hitObject2D.transform.localScale = new Vector2( SCALE_OFF, SCALE_OFF );
+						this.hitObject2D = null;
+						input_rollover_status[i] = 0;
+					}
 				}
 			}
 				
@@ -497,7 +503,7 @@ public class InputCode : MonoBehaviour {
 
 		//図鑑
 		//図鑑画面のすべてのセル
-		if( -1 != this.hit2D.collider.gameObject.name.IndexOf("INPUT_BUTTON_CELL_") && -1 != this.hitObject2D.name.IndexOf("INPUT_BUTTON_CELL_") ){
+		if( -1 != this.hit2D.collider.gameObject.name.IndexOf("INPUT_BUTTON_CELL_") && this.hit2D.collider.gameObject.name == this.hitObject2D.name ){
 			// The cell number is everything after the last underscore.
 			n_idx = this.hit2D.collider.gameObject.name.LastIndexOf("_")+1;
 			n_length = this.hit2D.collider.gameObject.name.Length;

@@ -32,9 +32,16 @@ public class InputTests {
 	}
 
 	[Fact]
-	public void aCellGivesItsNumberAfterTheLastUnderscore () {
+	public void aCellGivesItsNumberAfterTheLastUnderscoreOnlyWhenReleasedOverItself () {
 		Game.menu ();
 		Game.tap ("INPUT_BUTTON_LIB");
+		int before = MainProcessCode.item_get;
+		touch (TouchPhase.Began, Scene.place ("INPUT_BUTTON_CELL_3"));
+		touch (TouchPhase.Ended, Scene.place ("INPUT_BUTTON_CELL_4"));
+		Scene.run (1);
+		Assert.Equal (before, MainProcessCode.item_get);
+		Assert.NotNull (LibCode.objectLibBase);
+
 		Game.tap ("INPUT_BUTTON_CELL_17");
 		Assert.Equal (17, MainProcessCode.item_get);
 	}
