@@ -22,7 +22,7 @@ public class GachaCode : MonoBehaviour {
 
 		//状態変更
 		MainProcessCode.main_state = 5000;
-		MainProcessCode.sub_state = MainProcessCode.MAINPROCESS_5000_JUMP_MAIN;
+		MainProcessCode.sub_state = MainProcessCode.MAINPROCESS_5000_GACHA_MAIN;
 
 		MainProcessCode.wait_timer = 0;
 
@@ -87,7 +87,7 @@ public class GachaCode : MonoBehaviour {
 			}
 			if (buttonFlag == mainProcessCode.checkInput (InputCode.INPUT_BUTTON_BACK)) {
 				SoundCode.playSE (SoundCode.SE_ID0, true);
-				mainProcessCode.setChangeState (MainProcessCode.MAINPROCESS_2000_MENU, MainProcessCode.MAINPROCESS_2000_MENU_MAIN);
+				mainProcessCode.setChangeState (MainProcessCode.STATE_MENU, MainProcessCode.MAINPROCESS_2000_MENU_MAIN);
 			}
 		} else if (state == 1) {
 			if (buttonFlag == mainProcessCode.checkInput (InputCode.INPUT_BUTTON_CAPSULE)) {

@@ -72,14 +72,9 @@ public class MainProcessCode : MonoBehaviour
 	public const int							STATE_RESULT				= 6000;
 
 	/// <summary>
-	/// The screens under the names their callers use, and their sub-states. The sub-states also
-	/// go to setChangeState as its type: 0 fades, 1 switches at once.
+	/// The screens' sub-states. They also go to setChangeState as its type: 0 fades, 1 switches
+	/// at once.
 	/// </summary>
-	public const int							MAINPROCESS_2000_MENU		= STATE_MENU;
-	public const int							MAINPROCESS_3000_LIB		= STATE_LIB;
-	public const int							MAINPROCESS_4000_SETTING	= STATE_HILOW;
-	public const int							MAINPROCESS_5000_JUMP		= STATE_GACHA;
-
 	public const int							MAINPROCESS_1000_RESOURCE_MAIN			= 0;
 	public const int							MAINPROCESS_1000_RESOURCE_CONNECTING	= 1;
 	public const int							MAINPROCESS_1000_RESOURCE_NEXT			= 2;
@@ -87,30 +82,10 @@ public class MainProcessCode : MonoBehaviour
 	public const int							MAINPROCESS_2000_MENU_MAIN				= 0;
 	public const int							MAINPROCESS_3000_LIB_MAIN				= 0;
 	public const int							MAINPROCESS_3000_LIB_RESULT				= 1;
-	public const int							MAINPROCESS_4000_SETTING_MAIN			= 0;
-	public const int							MAINPROCESS_5000_JUMP_MAIN				= 0;
-	public const int							MAINPROCESS_5000_JUMP_RESULT			= 1;
+	public const int							MAINPROCESS_4000_HILOW_MAIN				= 0;
+	public const int							MAINPROCESS_5000_GACHA_MAIN				= 0;
+	public const int							MAINPROCESS_5000_GACHA_RESULT			= 1;
 	public const int							MAINPROCESS_6000_RESULT_MAIN			= 0;
-
-	/// <summary>
-	/// Input codes under the names the screens check; the values are InputCode's.
-	/// </summary>
-	public const int							CINPUT_3000					= InputCode.INPUT_UP;
-	public const int							CINPUT_20000000				= InputCode.INPUT_BUTTON_REVIEW;
-	public const int							CINPUT_20000001				= InputCode.INPUT_BUTTON_SOUND_ON;
-	public const int							CINPUT_20000002				= InputCode.INPUT_BUTTON_SOUND_OFF;
-	public const int							CINPUT_20000006				= InputCode.INPUT_BUTTON_RETRY;
-	public const int							CINPUT_20000007				= InputCode.INPUT_BUTTON_YES;
-	public const int							CINPUT_20000008				= InputCode.INPUT_BUTTON_NO;
-	public const int							CINPUT_20000009				= InputCode.INPUT_BUTTON_END;
-	public const int							CINPUT_20000010				= InputCode.INPUT_BUTTON_NEXT;
-	public const int							CINPUT_20000013				= InputCode.INPUT_BUTTON_OK;
-	public const int							CINPUT_20000014				= InputCode.INPUT_BUTTON_QA;
-	public const int							CINPUT_20000015				= InputCode.INPUT_BUTTON_SHARE;
-	public const int							CINPUT_20000018				= InputCode.INPUT_BUTTON_ANDROID_QA;
-	public const int							CINPUT_30000000				= InputCode.INPUT_BUTTON_LIB;
-	public const int							CINPUT_30000001				= InputCode.INPUT_BUTTON_HILOW;
-	public const int							CINPUT_30000002				= InputCode.INPUT_BUTTON_GACHA;
 
 	public const int							RECTANGLE_TYPE_NORMAL		= 0;
 	public const int							RECTANGLE_TYPE_TRAP			= 1;

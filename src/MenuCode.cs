@@ -198,7 +198,7 @@ public class MenuCode : MonoBehaviour {
 		bool buttonFlag = true;
 
 		if (popupQA == true) {
-			if (buttonFlag == mainProcessCode.checkInput (MainProcessCode.CINPUT_20000007)) {
+			if (buttonFlag == mainProcessCode.checkInput (InputCode.INPUT_BUTTON_YES)) {
 				SoundCode.playSE (SoundCode.SE_ID0, true);
 
 				// qa_count is increased before setStatusPopupQANext, so its check compares against
@@ -217,7 +217,7 @@ public class MenuCode : MonoBehaviour {
 				mainProcessCode.initRectangle ();
 				mainProcessCode.showRectangle (2, DataCode.TRAP_TIME4, 4, false);
 			}
-			if (buttonFlag == mainProcessCode.checkInput (MainProcessCode.CINPUT_20000008)) {
+			if (buttonFlag == mainProcessCode.checkInput (InputCode.INPUT_BUTTON_NO)) {
 				SoundCode.playSE (SoundCode.SE_ID0, true);
 
 				qa_count += 1;
@@ -235,7 +235,7 @@ public class MenuCode : MonoBehaviour {
 				mainProcessCode.showRectangle (2, DataCode.TRAP_TIME4, 4, false);
 			}
 		} else if (popupQANext == true) {
-			if (buttonFlag == mainProcessCode.checkInput (MainProcessCode.CINPUT_20000010) || mainProcessCode.checkInput (MainProcessCode.CINPUT_20000009)) {
+			if (buttonFlag == mainProcessCode.checkInput (InputCode.INPUT_BUTTON_NEXT) || mainProcessCode.checkInput (InputCode.INPUT_BUTTON_END)) {
 				SoundCode.playSE (SoundCode.SE_ID0, true);
 
 				// The coin reward is given only after QA_USE_MAX answers and is capped at
@@ -270,49 +270,49 @@ public class MenuCode : MonoBehaviour {
 				}
 			}
 		} else if (popupCoinGet == true) {
-			if (buttonFlag == mainProcessCode.checkInput (MainProcessCode.CINPUT_20000013)) {
+			if (buttonFlag == mainProcessCode.checkInput (InputCode.INPUT_BUTTON_OK)) {
 				SoundCode.playSE (SoundCode.SE_ID0, true);
 				popupCoinGet = false;
 				mainProcessCode.setAnimation ((Animation)objectMenuBase.transform.FindChild ("popupCoinGet/anim").GetComponent (typeof(Animation)), "popup_out");
 			}
 		} else if (popupLoginBonus == true) {
-			if (buttonFlag == mainProcessCode.checkInput (MainProcessCode.CINPUT_20000013)) {
+			if (buttonFlag == mainProcessCode.checkInput (InputCode.INPUT_BUTTON_OK)) {
 				SoundCode.playSE (SoundCode.SE_ID0, true);
 				popupLoginBonus = false;
 				mainProcessCode.setAnimation ((Animation)objectMenuBase.transform.FindChild ("popupLoginBonus/anim").GetComponent (typeof(Animation)), "popup_out");
 			}
 		} else if (popupCoinNo == true) {
-			if (buttonFlag == mainProcessCode.checkInput (MainProcessCode.CINPUT_20000013)) {
+			if (buttonFlag == mainProcessCode.checkInput (InputCode.INPUT_BUTTON_OK)) {
 				SoundCode.playSE (SoundCode.SE_ID0, true);
 				popupCoinNo = false;
 				mainProcessCode.setAnimation ((Animation)objectMenuBase.transform.FindChild ("popupCoinNo/anim").GetComponent (typeof(Animation)), "popup_out");
 			}
 		} else {
-			if (buttonFlag == mainProcessCode.checkInput (MainProcessCode.CINPUT_30000002)) {
+			if (buttonFlag == mainProcessCode.checkInput (InputCode.INPUT_BUTTON_GACHA)) {
 				SoundCode.playSE (SoundCode.SE_ID0, true);
 				// Playing needs at least 100 coins; with fewer, the no-coin popup opens instead.
 				if (MainProcessCode.data_coin >= 100) {
-					mainProcessCode.setChangeState (MainProcessCode.MAINPROCESS_5000_JUMP, MainProcessCode.MAINPROCESS_5000_JUMP_MAIN);
+					mainProcessCode.setChangeState (MainProcessCode.STATE_GACHA, MainProcessCode.MAINPROCESS_5000_GACHA_MAIN);
 				} else {
 					popupCoinNo = true;
 					mainProcessCode.setAnimation ((Animation)objectMenuBase.transform.FindChild ("popupCoinNo/anim").GetComponent (typeof(Animation)), "popup_in");
 				}
 			}
-			if (buttonFlag == mainProcessCode.checkInput (MainProcessCode.CINPUT_30000000)) {
+			if (buttonFlag == mainProcessCode.checkInput (InputCode.INPUT_BUTTON_LIB)) {
 				SoundCode.playSE (SoundCode.SE_ID0, true);
 				// The collection always opens on its first page.
 				MainProcessCode.lib_page = 0;
-				mainProcessCode.setChangeState (MainProcessCode.MAINPROCESS_3000_LIB, MainProcessCode.MAINPROCESS_3000_LIB_MAIN);
+				mainProcessCode.setChangeState (MainProcessCode.STATE_LIB, MainProcessCode.MAINPROCESS_3000_LIB_MAIN);
 			}
-			if (buttonFlag == mainProcessCode.checkInput (MainProcessCode.CINPUT_30000001)) {
+			if (buttonFlag == mainProcessCode.checkInput (InputCode.INPUT_BUTTON_HILOW)) {
 				SoundCode.playSE (SoundCode.SE_ID0, true);
-				mainProcessCode.setChangeState (MainProcessCode.MAINPROCESS_4000_SETTING, MainProcessCode.MAINPROCESS_4000_SETTING_MAIN);
+				mainProcessCode.setChangeState (MainProcessCode.STATE_HILOW, MainProcessCode.MAINPROCESS_4000_HILOW_MAIN);
 			}
-			if (buttonFlag == mainProcessCode.checkInput (MainProcessCode.CINPUT_20000000)) {
+			if (buttonFlag == mainProcessCode.checkInput (InputCode.INPUT_BUTTON_REVIEW)) {
 				SoundCode.playSE (SoundCode.SE_ID0, true);
 				mainProcessCode.reviewCall ();
 			}
-			if (buttonFlag == mainProcessCode.checkInput (MainProcessCode.CINPUT_20000001)) {
+			if (buttonFlag == mainProcessCode.checkInput (InputCode.INPUT_BUTTON_SOUND_ON)) {
 				//音量:off
 				MainProcessCode.data_volume = 0;
 				SoundCode.setBGMVolume (MainProcessCode.data_volume);
@@ -321,7 +321,7 @@ public class MenuCode : MonoBehaviour {
 				setStatus ();
 				SoundCode.playSE (SoundCode.SE_ID0, true);
 			}
-			if (buttonFlag == mainProcessCode.checkInput (MainProcessCode.CINPUT_20000002)) {
+			if (buttonFlag == mainProcessCode.checkInput (InputCode.INPUT_BUTTON_SOUND_OFF)) {
 				//音量;on
 				MainProcessCode.data_volume = 1;
 				SoundCode.setBGMVolume (MainProcessCode.data_volume);
@@ -330,7 +330,7 @@ public class MenuCode : MonoBehaviour {
 				setStatus ();
 				SoundCode.playSE (SoundCode.SE_ID0, true);
 			}
-			if (buttonFlag == mainProcessCode.checkInput (MainProcessCode.CINPUT_20000014) || buttonFlag == mainProcessCode.checkInput (MainProcessCode.CINPUT_20000018)) {
+			if (buttonFlag == mainProcessCode.checkInput (InputCode.INPUT_BUTTON_QA) || buttonFlag == mainProcessCode.checkInput (InputCode.INPUT_BUTTON_ANDROID_QA)) {
 				SoundCode.playSE (SoundCode.SE_ID0, true);
 
 				// The survey restarts from the first question each time it is opened.
@@ -344,7 +344,7 @@ public class MenuCode : MonoBehaviour {
 				mainProcessCode.initRectangle ();
 				mainProcessCode.showRectangle (0, 0, -1, false);
 			}
-			if (buttonFlag == mainProcessCode.checkInput (MainProcessCode.CINPUT_3000)) {
+			if (buttonFlag == mainProcessCode.checkInput (InputCode.INPUT_UP)) {
 				// Counts taps. The action fires only when the count is exactly 100, and init
 				// resets the count on each menu entry.
 				menu_count += 1;

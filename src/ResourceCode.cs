@@ -117,11 +117,11 @@ public class ResourceCode : MonoBehaviour {
 			MainProcessCode.qa_show_count = DataCode.QA_SHOW_COUNT;
 
 			//状態変更
-			mainProcessCode.setChangeState (MainProcessCode.MAINPROCESS_2000_MENU, MainProcessCode.MAINPROCESS_2000_MENU_MAIN);
+			mainProcessCode.setChangeState (MainProcessCode.STATE_MENU, MainProcessCode.MAINPROCESS_2000_MENU_MAIN);
 			break;
 
 		case MainProcessCode.MAINPROCESS_1000_RESOURCE_ERROR :
-			if (buttonFlag == mainProcessCode.checkInput (MainProcessCode.CINPUT_20000006)) {
+			if (buttonFlag == mainProcessCode.checkInput (InputCode.INPUT_BUTTON_RETRY)) {
 				SoundCode.playSE (SoundCode.SE_ID0, true);
 				MainProcessCode.sub_state = MainProcessCode.MAINPROCESS_1000_RESOURCE_MAIN;
 

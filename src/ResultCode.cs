@@ -88,7 +88,7 @@ public class ResultCode : MonoBehaviour {
 		bool buttonFlag = true;
 
 		if (state == 0) {
-			if (buttonFlag == mainProcessCode.checkInput (MainProcessCode.CINPUT_20000010)) {
+			if (buttonFlag == mainProcessCode.checkInput (InputCode.INPUT_BUTTON_NEXT)) {
 				SoundCode.playSE (SoundCode.SE_ID0, true);
 				// transaction_result 0 moves to the second step. 1 goes straight to the
 				// collection's result view.
@@ -103,11 +103,11 @@ public class ResultCode : MonoBehaviour {
 				if (MainProcessCode.transaction_result == 1) {
 					//タップテスト
 					mainProcessCode.hideRectangle ();
-					mainProcessCode.setChangeState (MainProcessCode.MAINPROCESS_3000_LIB, MainProcessCode.MAINPROCESS_3000_LIB_RESULT);
+					mainProcessCode.setChangeState (MainProcessCode.STATE_LIB, MainProcessCode.MAINPROCESS_3000_LIB_RESULT);
 				}
 			}
 		} else if (state == 1) {
-			if (buttonFlag == mainProcessCode.checkInput (MainProcessCode.CINPUT_20000013)) {
+			if (buttonFlag == mainProcessCode.checkInput (InputCode.INPUT_BUTTON_OK)) {
 				SoundCode.playSE (SoundCode.SE_ID0, true);
 
 				//タップテスト
@@ -116,18 +116,18 @@ public class ResultCode : MonoBehaviour {
 					// Below 100 coins the player cannot play again, so they return to the menu;
 					// otherwise they go on to the next play.
 					if (MainProcessCode.data_coin < 100) {
-						mainProcessCode.setChangeState (MainProcessCode.MAINPROCESS_2000_MENU, MainProcessCode.MAINPROCESS_2000_MENU_MAIN);
+						mainProcessCode.setChangeState (MainProcessCode.STATE_MENU, MainProcessCode.MAINPROCESS_2000_MENU_MAIN);
 					} else {
-						mainProcessCode.setChangeState (MainProcessCode.MAINPROCESS_5000_JUMP, MainProcessCode.MAINPROCESS_5000_JUMP_RESULT);
+						mainProcessCode.setChangeState (MainProcessCode.STATE_GACHA, MainProcessCode.MAINPROCESS_5000_GACHA_RESULT);
 					}
 				}
 				if (MainProcessCode.transaction_result == 1) {
-					mainProcessCode.setChangeState (MainProcessCode.MAINPROCESS_3000_LIB, MainProcessCode.MAINPROCESS_3000_LIB_RESULT);
+					mainProcessCode.setChangeState (MainProcessCode.STATE_LIB, MainProcessCode.MAINPROCESS_3000_LIB_RESULT);
 				}
 			}
 		}
 		// Share is checked in both states and passes the current state along with the item.
-		if (buttonFlag == mainProcessCode.checkInput (MainProcessCode.CINPUT_20000015)) {
+		if (buttonFlag == mainProcessCode.checkInput (InputCode.INPUT_BUTTON_SHARE)) {
 			SoundCode.playSE (SoundCode.SE_ID0, true);
 			mainProcessCode.shareCall (state, MainProcessCode.item_get);
 		}
