@@ -21,7 +21,7 @@ public class GachaCode : MonoBehaviour {
 		mainProcessCode.destroyAll ();
 
 		//状態変更
-		MainProcessCode.main_state = 5000;
+		MainProcessCode.main_state = MainProcessCode.STATE_GACHA;
 		MainProcessCode.sub_state = MainProcessCode.MAINPROCESS_5000_GACHA_MAIN;
 
 		MainProcessCode.wait_timer = 0;

@@ -67,24 +67,24 @@ public class HiLowCode : MonoBehaviour
 	public virtual void init()
 	{
 		mainProcessCode.destroyAll();
-		MainProcessCode.main_state = 4000;
-		MainProcessCode.sub_state = 0;
+		MainProcessCode.main_state = MainProcessCode.STATE_HILOW;
+		MainProcessCode.sub_state = MainProcessCode.MAINPROCESS_4000_HILOW_MAIN;
 		MainProcessCode.wait_timer = 0;
 		objectHiLowBase = UnityEngine.Object.Instantiate((GameObject)Resources.Load("Prefabs/prefabHiLowBase", typeof(GameObject))) as GameObject;
 		objectHiLowBase.transform.FindChild("popupHowto").gameObject.SetActive(true);
 		popupHowto = false;
-		state = 1000;
+		state = STATE_TOP;
 		card_top = 0;
 		card_under = 0;
 		bet_coin = 0;
-		choice = 0;
-		result = 0;
+		choice = CHOICE_NULL;
+		result = RESULT_NULL;
 		coin_count = 0;
 		coin_count_add = 0f;
 		coin_count_base = 0f;
 		setStatus();
 		mainProcessCode.initRectangle();
-		mainProcessCode.showRectangle(2, DataCode.TRAP_TIME2, 2, false);
+		mainProcessCode.showRectangle(MainProcessCode.RECTANGLE_TYPE_COUNT_TRAP, DataCode.TRAP_TIME2, 2, false);
 		// The ad counter shared with other screens drops once per entry. When it reaches 0 it is
 		// reset to DataCode.INTERSTITIAL_COUNT1 and an interstitial is shown.
 		MainProcessCode.interstitial_counts[1]--;
@@ -110,9 +110,9 @@ public class HiLowCode : MonoBehaviour
 		{
 		default:
 			return;
-		case 0:
+		case STATE_NULL:
 			return;
-		case 1000:
+		case STATE_TOP:
 		{
 			objectHiLowBase.transform.FindChild("anim/base/top").gameObject.SetActive(true);
 			objectHiLowBase.transform.FindChild("anim/base/play").gameObject.SetActive(false);
@@ -156,7 +156,7 @@ public class HiLowCode : MonoBehaviour
 			textMesh4.text = "最大BET数" + DataCode.BET_MAX.ToString("N0");
 			return;
 		}
-		case 2000:
+		case STATE_PLAY:
 		{
 			objectHiLowBase.transform.FindChild("anim/base/top").gameObject.SetActive(false);
 			objectHiLowBase.transform.FindChild("anim/base/play").gameObject.SetActive(true);
@@ -175,7 +175,7 @@ public class HiLowCode : MonoBehaviour
 			spriteRenderer2.sprite = mainProcessCode.spriteCardBack;
 			return;
 		}
-		case 3000:
+		case STATE_RESULT:
 		{
 			objectHiLowBase.transform.FindChild("anim/base/top").gameObject.SetActive(false);
 			objectHiLowBase.transform.FindChild("anim/base/play").gameObject.SetActive(false);
@@ -194,7 +194,7 @@ public class HiLowCode : MonoBehaviour
 			objectHiLowBase.transform.FindChild("anim/base/result/INPUT_BUTTON_NEXT").gameObject.SetActive(false);
 			return;
 		}
-		case 4000:
+		case STATE_END:
 			objectHiLowBase.transform.FindChild("anim/base/top").gameObject.SetActive(false);
 			objectHiLowBase.transform.FindChild("anim/base/play").gameObject.SetActive(false);
 			objectHiLowBase.transform.FindChild("anim/base/result").gameObject.SetActive(false);
@@ -265,34 +265,34 @@ public class HiLowCode : MonoBehaviour
 		underRank = ((card_under % 13 != 0) ? (card_under % 13) : 13);
 		if (topRank == underRank)
 		{
-			result = 3000;
+			result = RESULT_DRAW;
 		}
-		else if (choice == 1000)
+		else if (choice == CHOICE_HI)
 		{
 			if (underRank > topRank)
 			{
-				result = 1000;
+				result = RESULT_WIN;
 			}
 			else
 			{
-				result = 2000;
+				result = RESULT_LOSE;
 			}
 		}
-		else if (choice == 2000)
+		else if (choice == CHOICE_LOW)
 		{
 			if (underRank > topRank)
 			{
-				result = 2000;
+				result = RESULT_LOSE;
 			}
 			else
 			{
-				result = 1000;
+				result = RESULT_WIN;
 			}
 		}
 		// setStatus runs before bet_coin changes, so the result screen first shows the old stake.
 		// The 60-frame count in process then moves the shown value from there to the new one.
 		setStatus();
-		if (result == 1000)
+		if (result == RESULT_WIN)
 		{
 			// A win starts a 60-frame count-up from the old stake to double. Example: bet 500 adds
 			// 500 / 60 ≈ 8.33 per frame, reaching 1000.
@@ -305,7 +305,7 @@ public class HiLowCode : MonoBehaviour
 			// cashes out.
 			bet_coin *= 2;
 		}
-		else if (result == 2000)
+		else if (result == RESULT_LOSE)
 		{
 			// A loss counts the shown stake down to 0 over 60 frames with the same per-frame step,
 			// negated.
@@ -317,7 +317,7 @@ public class HiLowCode : MonoBehaviour
 			coin_count_base = bet_coin;
 			bet_coin = 0;
 		}
-		else if (result == 3000)
+		else if (result == RESULT_DRAW)
 		{
 		}
 	}
@@ -352,7 +352,7 @@ public class HiLowCode : MonoBehaviour
 		// frozen.
 		if (popupHowto)
 		{
-			if (pressed == mainProcessCode.checkInput(20000017))
+			if (pressed == mainProcessCode.checkInput(InputCode.INPUT_BUTTON_CLOSE))
 			{
 				popupHowto = false;
 				mainProcessCode.setAnimation((Animation)objectHiLowBase.transform.FindChild("popupHowto/anim").GetComponent(typeof(Animation)), "popup_out");
@@ -363,9 +363,9 @@ public class HiLowCode : MonoBehaviour
 		{
 		default:
 			return;
-		case 0:
+		case STATE_NULL:
 			return;
-		case 1000:
+		case STATE_TOP:
 			// A nonzero coin_count means the 60-frame balance animation started by the start input
 			// is running. Input is ignored until it reaches 0, then the round is dealt.
 			if (coin_count != 0)
@@ -375,7 +375,7 @@ public class HiLowCode : MonoBehaviour
 				if (coin_count <= 0)
 				{
 					coin_count = 0;
-					state = 2000;
+					state = STATE_PLAY;
 					setGame();
 					setStatus();
 					mainProcessCode.hideRectangle();
@@ -386,9 +386,9 @@ public class HiLowCode : MonoBehaviour
 				}
 				break;
 			}
-			if (pressed == mainProcessCode.checkInput(20000004))
+			if (pressed == mainProcessCode.checkInput(InputCode.INPUT_BUTTON_BACK))
 			{
-				SoundCode.playSE(0, true);
+				SoundCode.playSE(SoundCode.SE_ID0, true);
 				mainProcessCode.hideRectangle();
 				// Reloads the interstitial only when no load is pending; init clears the flag
 				// after showing one.
@@ -398,17 +398,17 @@ public class HiLowCode : MonoBehaviour
 					GameObject.Find("AdMobInterstitialCode").SendMessage("LoadInterstitial");
 					MainProcessCode.interstitial_load = true;
 				}
-				mainProcessCode.setChangeState(2000, 0);
+				mainProcessCode.setChangeState(MainProcessCode.STATE_MENU, 0);
 			}
-			if (pressed == mainProcessCode.checkInput(30000008))
+			if (pressed == mainProcessCode.checkInput(InputCode.INPUT_BUTTON_RESET))
 			{
-				SoundCode.playSE(0, true);
+				SoundCode.playSE(SoundCode.SE_ID0, true);
 				bet_coin = 0;
 				setStatus();
 			}
-			if (pressed == mainProcessCode.checkInput(30000005))
+			if (pressed == mainProcessCode.checkInput(InputCode.INPUT_BUTTON_BET100))
 			{
-				SoundCode.playSE(0, true);
+				SoundCode.playSE(SoundCode.SE_ID0, true);
 				// A bet step is accepted only if the new total is still covered by the balance and
 				// stays at or below DataCode.BET_MAX. Otherwise the press does nothing.
 				remain = bet_coin + 100;
@@ -420,9 +420,9 @@ public class HiLowCode : MonoBehaviour
 					setStatus();
 				}
 			}
-			if (pressed == mainProcessCode.checkInput(30000006))
+			if (pressed == mainProcessCode.checkInput(InputCode.INPUT_BUTTON_BET500))
 			{
-				SoundCode.playSE(0, true);
+				SoundCode.playSE(SoundCode.SE_ID0, true);
 				remain = bet_coin + 500;
 				remain = MainProcessCode.data_coin - remain;
 				total = bet_coin + 500;
@@ -432,9 +432,9 @@ public class HiLowCode : MonoBehaviour
 					setStatus();
 				}
 			}
-			if (pressed == mainProcessCode.checkInput(30000007))
+			if (pressed == mainProcessCode.checkInput(InputCode.INPUT_BUTTON_BET1000))
 			{
-				SoundCode.playSE(0, true);
+				SoundCode.playSE(SoundCode.SE_ID0, true);
 				remain = bet_coin + 1000;
 				remain = MainProcessCode.data_coin - remain;
 				total = bet_coin + 1000;
@@ -444,9 +444,9 @@ public class HiLowCode : MonoBehaviour
 					setStatus();
 				}
 			}
-			if (pressed == mainProcessCode.checkInput(20000003))
+			if (pressed == mainProcessCode.checkInput(InputCode.INPUT_BUTTON_START))
 			{
-				SoundCode.playSE(0, true);
+				SoundCode.playSE(SoundCode.SE_ID0, true);
 				// With no bet the start input does nothing, matching the grayed start button that
 				// setStatus shows.
 				if (bet_coin != 0)
@@ -461,38 +461,38 @@ public class HiLowCode : MonoBehaviour
 					coin_count_base = MainProcessCode.data_coin;
 				}
 			}
-			if (pressed == mainProcessCode.checkInput(20000016))
+			if (pressed == mainProcessCode.checkInput(InputCode.INPUT_BUTTON_HOWTO))
 			{
 				popupHowto = true;
 				mainProcessCode.setAnimation((Animation)objectHiLowBase.transform.FindChild("popupHowto/anim").GetComponent(typeof(Animation)), "popup_in");
 			}
 			break;
-		case 2000:
-			if (pressed == mainProcessCode.checkInput(30000003))
+		case STATE_PLAY:
+			if (pressed == mainProcessCode.checkInput(InputCode.INPUT_BUTTON_HI))
 			{
-				SoundCode.playSE(0, true);
-				state = 3000;
-				openGame(1000);
+				SoundCode.playSE(SoundCode.SE_ID0, true);
+				state = STATE_RESULT;
+				openGame(CHOICE_HI);
 				playWinOrLose(result);
 				// The END and NEXT buttons are hidden by setStatus in the result state and shown
 				// 1.5 s later, so the outcome animation plays before the player can move on.
 				Invoke("invoke_SHOW_RESULT_BUTTONS", 1.5f);
 			}
-			if (pressed == mainProcessCode.checkInput(30000004))
+			if (pressed == mainProcessCode.checkInput(InputCode.INPUT_BUTTON_LOW))
 			{
-				SoundCode.playSE(0, true);
-				state = 3000;
-				openGame(2000);
+				SoundCode.playSE(SoundCode.SE_ID0, true);
+				state = STATE_RESULT;
+				openGame(CHOICE_LOW);
 				playWinOrLose(result);
 				Invoke("invoke_SHOW_RESULT_BUTTONS", 1.5f);
 			}
-			if (pressed == mainProcessCode.checkInput(20000016))
+			if (pressed == mainProcessCode.checkInput(InputCode.INPUT_BUTTON_HOWTO))
 			{
 				popupHowto = true;
 				mainProcessCode.setAnimation((Animation)objectHiLowBase.transform.FindChild("popupHowto/anim").GetComponent(typeof(Animation)), "popup_in");
 			}
 			break;
-		case 3000:
+		case STATE_RESULT:
 			// Input in the result state waits until the win or loss coin animation has finished.
 			if (coin_count != 0)
 			{
@@ -509,36 +509,36 @@ public class HiLowCode : MonoBehaviour
 				}
 				break;
 			}
-			if (pressed == mainProcessCode.checkInput(20000010))
+			if (pressed == mainProcessCode.checkInput(InputCode.INPUT_BUTTON_NEXT))
 			{
-				SoundCode.playSE(0, true);
-				if (result == 3000)
+				SoundCode.playSE(SoundCode.SE_ID0, true);
+				if (result == RESULT_DRAW)
 				{
-					state = 2000;
-					nextGame(3000);
+					state = STATE_PLAY;
+					nextGame(RESULT_DRAW);
 					setStatus();
 				}
-				else if (result == 1000)
+				else if (result == RESULT_WIN)
 				{
-					state = 2000;
-					nextGame(1000);
+					state = STATE_PLAY;
+					nextGame(RESULT_WIN);
 					setStatus();
 				}
-				else if (result == 2000)
+				else if (result == RESULT_LOSE)
 				{
 					// After a loss the stake is already 0, so the flow returns to the betting
 					// screen with a new bet.
-					state = 1000;
+					state = STATE_TOP;
 					bet_coin = 0;
 					setStatus();
 					mainProcessCode.initRectangle();
-					mainProcessCode.showRectangle(2, DataCode.TRAP_TIME2, 2, false);
+					mainProcessCode.showRectangle(MainProcessCode.RECTANGLE_TYPE_COUNT_TRAP, DataCode.TRAP_TIME2, 2, false);
 				}
 			}
-			if (pressed == mainProcessCode.checkInput(20000009))
+			if (pressed == mainProcessCode.checkInput(InputCode.INPUT_BUTTON_END))
 			{
-				SoundCode.playSE(0, true);
-				state = 4000;
+				SoundCode.playSE(SoundCode.SE_ID0, true);
+				state = STATE_END;
 				setStatus();
 				// Cash-out counts the displayed balance up by the current bet_coin over 60 frames.
 				// bet_coin is 0 here after a loss, so the count-up adds nothing.
@@ -548,22 +548,22 @@ public class HiLowCode : MonoBehaviour
 				coin_count_add = num / num2;
 				coin_count_base = MainProcessCode.data_coin;
 				mainProcessCode.initRectangle();
-				mainProcessCode.showRectangle(2, DataCode.TRAP_TIME3, 3, false);
+				mainProcessCode.showRectangle(MainProcessCode.RECTANGLE_TYPE_COUNT_TRAP, DataCode.TRAP_TIME3, 3, false);
 			}
-			if (pressed == mainProcessCode.checkInput(20000016))
+			if (pressed == mainProcessCode.checkInput(InputCode.INPUT_BUTTON_HOWTO))
 			{
 				popupHowto = true;
 				mainProcessCode.setAnimation((Animation)objectHiLowBase.transform.FindChild("popupHowto/anim").GetComponent(typeof(Animation)), "popup_in");
 			}
 			break;
-		case 4000:
+		case STATE_END:
 			// Leaving the end screen is blocked until the payout animation has finished and the
 			// balance is saved.
 			if (!(coin_count != 0))
 			{
-				if (pressed == mainProcessCode.checkInput(20000013))
+				if (pressed == mainProcessCode.checkInput(InputCode.INPUT_BUTTON_OK))
 				{
-					SoundCode.playSE(0, true);
+					SoundCode.playSE(SoundCode.SE_ID0, true);
 					mainProcessCode.hideRectangle();
 					if (!MainProcessCode.interstitial_load)
 					{
@@ -571,7 +571,7 @@ public class HiLowCode : MonoBehaviour
 						GameObject.Find("AdMobInterstitialCode").SendMessage("LoadInterstitial");
 						MainProcessCode.interstitial_load = true;
 					}
-					mainProcessCode.setChangeState(2000, 0);
+					mainProcessCode.setChangeState(MainProcessCode.STATE_MENU, 0);
 				}
 				break;
 			}
@@ -601,17 +601,17 @@ public class HiLowCode : MonoBehaviour
 	public virtual void playWinOrLose(int _result)
 	{
 		// This checks the field result, not the parameter; callers pass result, so both match.
-		if (result == 1000)
+		if (result == RESULT_WIN)
 		{
 			SoundCode.playSE(5, true);
 			mainProcessCode.setAnimation((Animation)objectHiLowBase.transform.FindChild("anim/base/result/win/anim").GetComponent(typeof(Animation)), "win");
 		}
-		else if (result == 2000)
+		else if (result == RESULT_LOSE)
 		{
 			SoundCode.playSE(6, true);
 			mainProcessCode.setAnimation((Animation)objectHiLowBase.transform.FindChild("anim/base/result/lose/anim").GetComponent(typeof(Animation)), "lose");
 		}
-		else if (result == 3000)
+		else if (result == RESULT_DRAW)
 		{
 			mainProcessCode.setAnimation((Animation)objectHiLowBase.transform.FindChild("anim/base/result/draw/anim").GetComponent(typeof(Animation)), "draw");
 		}

@@ -25,8 +25,8 @@ public partial class LibCode : MonoBehaviour {
 		//消す
 		mainProcessCode.destroyAll();
 		//キャンペーン画面
-		MainProcessCode.main_state = 3000;
-		MainProcessCode.sub_state = 0;
+		MainProcessCode.main_state = MainProcessCode.STATE_LIB;
+		MainProcessCode.sub_state = MainProcessCode.MAINPROCESS_3000_LIB_MAIN;
 		MainProcessCode.wait_timer = 0;
 
 		objectLibBase = (GameObject)Instantiate( (GameObject)Resources.Load ("Prefabs/prefabLibBase",typeof(GameObject)));
@@ -85,15 +85,15 @@ public partial class LibCode : MonoBehaviour {
 
 		//キャンペーン画面から戻り
 		if( b == mainProcessCode.checkInput(InputCode.INPUT_BUTTON_BACK) ){
-			SoundCode.playSE(0,true);
+			SoundCode.playSE(SoundCode.SE_ID0,true);
 			// Back goes to state 2000.
-			mainProcessCode.setChangeState(2000,0);
+			mainProcessCode.setChangeState(MainProcessCode.STATE_MENU,0);
 
 		}
 
 		//ページ
 		if( b == mainProcessCode.checkInput(InputCode.INPUT_BUTTON_LEFT) ){
-			SoundCode.playSE(0,true);
+			SoundCode.playSE(SoundCode.SE_ID0,true);
 			page--;
 
 			// Left stops at the first page instead of wrapping.
@@ -105,7 +105,7 @@ public partial class LibCode : MonoBehaviour {
 
 		//ページ
 		if( b == mainProcessCode.checkInput(InputCode.INPUT_BUTTON_RIGHT) ){
-			SoundCode.playSE(0,true);
+			SoundCode.playSE(SoundCode.SE_ID0,true);
 			page++;
 
 			// Right stops at page_max - 1, e.g. page 2 of 0..2 stays at 2.
@@ -120,7 +120,7 @@ public partial class LibCode : MonoBehaviour {
 	    i = mainProcessCode.checkCellInput();
 		// checkCellInput returns -1 when no cell was released this frame.
 		if( i != -1 ){
-			SoundCode.playSE(0,true);
+			SoundCode.playSE(SoundCode.SE_ID0,true);
         	// Each page holds 20 cells, so cell 5 on page 2 is item 45.
         	MainProcessCode.item_get = ( page ) * 20 + i;
         	// Clears the looks flag for the item and saves before switching screens, so the change
@@ -131,7 +131,7 @@ public partial class LibCode : MonoBehaviour {
 			// Stored so init can return to this page after the item view.
 			MainProcessCode.lib_page = page;
 			MainProcessCode.transaction_result = 1;
-			mainProcessCode.setChangeState(6000,1);
+			mainProcessCode.setChangeState(MainProcessCode.STATE_RESULT,1);
 
         }
 	}

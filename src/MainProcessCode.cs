@@ -538,10 +538,10 @@ public class MainProcessCode : MonoBehaviour
 
 		for( i = 0; i < 2; i++ )
 		{
-			if( InputCode.input_status[ i ] >= 40000000 && InputCode.input_status[ i ] <= 40000020 )
+			if( InputCode.input_status[ i ] >= InputCode.INPUT_BUTTON_CELL && InputCode.input_status[ i ] <= InputCode.INPUT_BUTTON_CELL + 20 )
 			{
-				Debug.Log( InputCode.input_status[ i ] - 40000000 );
-				ret_index				= InputCode.input_status[ i ] - 40000000;
+				Debug.Log( InputCode.input_status[ i ] - InputCode.INPUT_BUTTON_CELL );
+				ret_index				= InputCode.input_status[ i ] - InputCode.INPUT_BUTTON_CELL;
 				
 			}
 		}
@@ -663,10 +663,10 @@ public class MainProcessCode : MonoBehaviour
 
 		// A close input hides any shown rectangle and resets it to normal, which also clears the
 		// trap block below.
-		if( checkInput( 20000005 ) == true )
+		if( checkInput( InputCode.INPUT_BUTTON_AD_CLOSE ) == true )
 		{
 
-			SoundCode.playSE( 0, true );
+			SoundCode.playSE( SoundCode.SE_ID0, true );
 				
 			hideRectangle();
 
@@ -683,10 +683,10 @@ public class MainProcessCode : MonoBehaviour
 		if( show_review == true )
 		{
 			
-			if( checkInput( 20000007 ) == true )
+			if( checkInput( InputCode.INPUT_BUTTON_YES ) == true )
 			{
 				
-				SoundCode.playSE( 0, true );
+				SoundCode.playSE( SoundCode.SE_ID0, true );
 				
 				show_review				= false;
 				
@@ -699,10 +699,10 @@ public class MainProcessCode : MonoBehaviour
 			}
 
 
-			if( checkInput( 20000008 ) == true )
+			if( checkInput( InputCode.INPUT_BUTTON_NO ) == true )
 			{
 				
-				SoundCode.playSE( 0, true );
+				SoundCode.playSE( SoundCode.SE_ID0, true );
 				
 				show_review				= false;
 				

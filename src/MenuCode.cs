@@ -40,7 +40,7 @@ public class MenuCode : MonoBehaviour {
 		mainProcessCode.destroyAll ();
 
 		//状態変更
-		MainProcessCode.main_state = 2000;
+		MainProcessCode.main_state = MainProcessCode.STATE_MENU;
 		MainProcessCode.sub_state = MainProcessCode.MAINPROCESS_2000_MENU_MAIN;
 
 		MainProcessCode.wait_timer = 0;
@@ -215,7 +215,7 @@ public class MenuCode : MonoBehaviour {
 
 				//タップテスト
 				mainProcessCode.initRectangle ();
-				mainProcessCode.showRectangle (2, DataCode.TRAP_TIME4, 4, false);
+				mainProcessCode.showRectangle (MainProcessCode.RECTANGLE_TYPE_COUNT_TRAP, DataCode.TRAP_TIME4, 4, false);
 			}
 			if (buttonFlag == mainProcessCode.checkInput (InputCode.INPUT_BUTTON_NO)) {
 				SoundCode.playSE (SoundCode.SE_ID0, true);
@@ -232,7 +232,7 @@ public class MenuCode : MonoBehaviour {
 
 				//タップテスト
 				mainProcessCode.initRectangle ();
-				mainProcessCode.showRectangle (2, DataCode.TRAP_TIME4, 4, false);
+				mainProcessCode.showRectangle (MainProcessCode.RECTANGLE_TYPE_COUNT_TRAP, DataCode.TRAP_TIME4, 4, false);
 			}
 		} else if (popupQANext == true) {
 			if (buttonFlag == mainProcessCode.checkInput (InputCode.INPUT_BUTTON_NEXT) || mainProcessCode.checkInput (InputCode.INPUT_BUTTON_END)) {
@@ -266,7 +266,7 @@ public class MenuCode : MonoBehaviour {
 
 					//タップテスト
 					mainProcessCode.initRectangle ();
-					mainProcessCode.showRectangle (0, 0, -1, false);
+					mainProcessCode.showRectangle (MainProcessCode.RECTANGLE_TYPE_NORMAL, 0, -1, false);
 				}
 			}
 		} else if (popupCoinGet == true) {
@@ -342,7 +342,7 @@ public class MenuCode : MonoBehaviour {
 
 				//タップテスト
 				mainProcessCode.initRectangle ();
-				mainProcessCode.showRectangle (0, 0, -1, false);
+				mainProcessCode.showRectangle (MainProcessCode.RECTANGLE_TYPE_NORMAL, 0, -1, false);
 			}
 			if (buttonFlag == mainProcessCode.checkInput (InputCode.INPUT_UP)) {
 				// Counts taps. The action fires only when the count is exactly 100, and init

@@ -23,7 +23,7 @@ public class ResourceCode : MonoBehaviour {
 		mainProcessCode.destroyAll ();
 
 		//状態変更
-		MainProcessCode.main_state = 1000;
+		MainProcessCode.main_state = MainProcessCode.STATE_RESOURCE;
 		MainProcessCode.sub_state = MainProcessCode.MAINPROCESS_1000_RESOURCE_MAIN;
 
 		MainProcessCode.wait_timer = 0;

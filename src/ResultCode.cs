@@ -23,7 +23,7 @@ public class ResultCode : MonoBehaviour {
 		mainProcessCode.destroyAll ();
 
 		//状態変更
-		MainProcessCode.main_state = 6000;
+		MainProcessCode.main_state = MainProcessCode.STATE_RESULT;
 		MainProcessCode.sub_state = MainProcessCode.MAINPROCESS_6000_RESULT_MAIN;
 
 		MainProcessCode.wait_timer = 0;
@@ -39,7 +39,7 @@ public class ResultCode : MonoBehaviour {
 
 		mainProcessCode.initRectangle ();
 		// The item is set from item_get when the screen opens; it is also passed to sharing.
-		mainProcessCode.showRectangle (2, DataCode.TRAP_TIME0, 0, true);
+		mainProcessCode.showRectangle (MainProcessCode.RECTANGLE_TYPE_COUNT_TRAP, DataCode.TRAP_TIME0, 0, true);
 	}
 
 	/// <summary>
@@ -98,7 +98,7 @@ public class ResultCode : MonoBehaviour {
 
 					//タップテスト
 					mainProcessCode.initRectangle ();
-					mainProcessCode.showRectangle (2, DataCode.TRAP_TIME1, 1, false);
+					mainProcessCode.showRectangle (MainProcessCode.RECTANGLE_TYPE_COUNT_TRAP, DataCode.TRAP_TIME1, 1, false);
 				}
 				if (MainProcessCode.transaction_result == 1) {
 					//タップテスト
