@@ -70,7 +70,7 @@ public class HiLowCode : MonoBehaviour
 		MainProcessCode.main_state = MainProcessCode.STATE_HILOW;
 		MainProcessCode.sub_state = MainProcessCode.MAINPROCESS_4000_HILOW_MAIN;
 		MainProcessCode.wait_timer = 0;
-		objectHiLowBase = UnityEngine.Object.Instantiate((GameObject)Resources.Load("Prefabs/prefabHiLowBase", typeof(GameObject))) as GameObject;
+		objectHiLowBase = UnityEngine.Object.Instantiate(Resources.Load("Prefabs/prefabHiLowBase", typeof(GameObject))) as GameObject;
 		objectHiLowBase.transform.FindChild("popupHowto").gameObject.SetActive(true);
 		popupHowto = false;
 		state = STATE_TOP;
@@ -102,10 +102,8 @@ public class HiLowCode : MonoBehaviour
 
 	public virtual void setStatus()
 	{
-		TextMesh textMesh = (TextMesh)objectHiLowBase.transform.FindChild("anim/base/frame_coin/text").GetComponent(typeof(TextMesh));
-		textMesh.text = string.Empty + MainProcessCode.data_coin.ToString("N0");
-		TextMesh textMesh2 = (TextMesh)objectHiLowBase.transform.FindChild("anim/base/frame_complete/text").GetComponent(typeof(TextMesh));
-		textMesh2.text = mainProcessCode.getItemPercent() + "%";
+		((TextMesh)objectHiLowBase.transform.FindChild("anim/base/frame_coin/text").GetComponent(typeof(TextMesh))).text = string.Empty + MainProcessCode.data_coin.ToString("N0");
+		((TextMesh)objectHiLowBase.transform.FindChild("anim/base/frame_complete/text").GetComponent(typeof(TextMesh))).text = mainProcessCode.getItemPercent() + "%";
 		switch (state)
 		{
 		default:
@@ -123,25 +121,21 @@ public class HiLowCode : MonoBehaviour
 			if (DataCode.BET_MAX < 1000)
 			{
 				objectHiLowBase.transform.FindChild("anim/base/top/INPUT_BUTTON_BET1000").gameObject.SetActive(false);
-				float num = -0.75f;
 				Vector3 position = objectHiLowBase.transform.FindChild("anim/base/top/INPUT_BUTTON_BET100").transform.position;
-				position.x = num;
+				position.x = -0.75f;
 				objectHiLowBase.transform.FindChild("anim/base/top/INPUT_BUTTON_BET100").transform.position = position;
-				float num3 = 0.75f;
 				Vector3 position2 = objectHiLowBase.transform.FindChild("anim/base/top/INPUT_BUTTON_BET500").transform.position;
-				position2.x = num3;
+				position2.x = 0.75f;
 				objectHiLowBase.transform.FindChild("anim/base/top/INPUT_BUTTON_BET500").transform.position = position2;
 			}
 			if (DataCode.BET_MAX < 500)
 			{
 				objectHiLowBase.transform.FindChild("anim/base/top/INPUT_BUTTON_BET500").gameObject.SetActive(false);
-				float num5 = 0f;
 				Vector3 position3 = objectHiLowBase.transform.FindChild("anim/base/top/INPUT_BUTTON_BET100").transform.position;
-				position3.x = num5;
+				position3.x = 0f;
 				objectHiLowBase.transform.FindChild("anim/base/top/INPUT_BUTTON_BET100").transform.position = position3;
 			}
-			TextMesh textMesh3 = (TextMesh)objectHiLowBase.transform.FindChild("anim/base/top/frame_bet/text").GetComponent(typeof(TextMesh));
-			textMesh3.text = string.Empty + bet_coin.ToString("N0");
+			((TextMesh)objectHiLowBase.transform.FindChild("anim/base/top/frame_bet/text").GetComponent(typeof(TextMesh))).text = string.Empty + bet_coin.ToString("N0");
 			if (bet_coin == 0)
 			{
 				objectHiLowBase.transform.FindChild("anim/base/top/INPUT_BUTTON_START").gameObject.SetActive(false);
@@ -152,8 +146,7 @@ public class HiLowCode : MonoBehaviour
 				objectHiLowBase.transform.FindChild("anim/base/top/INPUT_BUTTON_START").gameObject.SetActive(true);
 				objectHiLowBase.transform.FindChild("anim/base/top/INPUT_BUTTON_START_GRAY").gameObject.SetActive(false);
 			}
-			TextMesh textMesh4 = (TextMesh)objectHiLowBase.transform.FindChild("anim/base/top/text_bet_max").GetComponent(typeof(TextMesh));
-			textMesh4.text = "最大BET数" + DataCode.BET_MAX.ToString("N0");
+			((TextMesh)objectHiLowBase.transform.FindChild("anim/base/top/text_bet_max").GetComponent(typeof(TextMesh))).text = "最大BET数" + DataCode.BET_MAX.ToString("N0");
 			return;
 		}
 		case STATE_PLAY:
@@ -166,13 +159,10 @@ public class HiLowCode : MonoBehaviour
 			// overwrite the animated value.
 			if (coin_count == 0)
 			{
-				TextMesh textMesh5 = (TextMesh)objectHiLowBase.transform.FindChild("anim/base/play/text_coin").GetComponent(typeof(TextMesh));
-				textMesh5.text = string.Empty + bet_coin.ToString("N0");
+				((TextMesh)objectHiLowBase.transform.FindChild("anim/base/play/text_coin").GetComponent(typeof(TextMesh))).text = string.Empty + bet_coin.ToString("N0");
 			}
-			SpriteRenderer spriteRenderer = (SpriteRenderer)objectHiLowBase.transform.FindChild("anim/base/play/card_top").GetComponent(typeof(SpriteRenderer));
-			spriteRenderer.sprite = mainProcessCode.spriteCard[card_top];
-			SpriteRenderer spriteRenderer2 = (SpriteRenderer)objectHiLowBase.transform.FindChild("anim/base/play/card_under").GetComponent(typeof(SpriteRenderer));
-			spriteRenderer2.sprite = mainProcessCode.spriteCardBack;
+			((SpriteRenderer)objectHiLowBase.transform.FindChild("anim/base/play/card_top").GetComponent(typeof(SpriteRenderer))).sprite = mainProcessCode.spriteCard[card_top];
+			((SpriteRenderer)objectHiLowBase.transform.FindChild("anim/base/play/card_under").GetComponent(typeof(SpriteRenderer))).sprite = mainProcessCode.spriteCardBack;
 			return;
 		}
 		case STATE_RESULT:
@@ -183,13 +173,10 @@ public class HiLowCode : MonoBehaviour
 			objectHiLowBase.transform.FindChild("anim/base/end").gameObject.SetActive(false);
 			if (coin_count == 0)
 			{
-				TextMesh textMesh6 = (TextMesh)objectHiLowBase.transform.FindChild("anim/base/result/text_coin").GetComponent(typeof(TextMesh));
-				textMesh6.text = string.Empty + bet_coin.ToString("N0");
+				((TextMesh)objectHiLowBase.transform.FindChild("anim/base/result/text_coin").GetComponent(typeof(TextMesh))).text = string.Empty + bet_coin.ToString("N0");
 			}
-			SpriteRenderer spriteRenderer3 = (SpriteRenderer)objectHiLowBase.transform.FindChild("anim/base/result/card_top").GetComponent(typeof(SpriteRenderer));
-			spriteRenderer3.sprite = mainProcessCode.spriteCard[card_top];
-			SpriteRenderer spriteRenderer4 = (SpriteRenderer)objectHiLowBase.transform.FindChild("anim/base/result/card_under").GetComponent(typeof(SpriteRenderer));
-			spriteRenderer4.sprite = mainProcessCode.spriteCard[card_under];
+			((SpriteRenderer)objectHiLowBase.transform.FindChild("anim/base/result/card_top").GetComponent(typeof(SpriteRenderer))).sprite = mainProcessCode.spriteCard[card_top];
+			((SpriteRenderer)objectHiLowBase.transform.FindChild("anim/base/result/card_under").GetComponent(typeof(SpriteRenderer))).sprite = mainProcessCode.spriteCard[card_under];
 			objectHiLowBase.transform.FindChild("anim/base/result/INPUT_BUTTON_END").gameObject.SetActive(false);
 			objectHiLowBase.transform.FindChild("anim/base/result/INPUT_BUTTON_NEXT").gameObject.SetActive(false);
 			return;
@@ -199,27 +186,20 @@ public class HiLowCode : MonoBehaviour
 			objectHiLowBase.transform.FindChild("anim/base/play").gameObject.SetActive(false);
 			objectHiLowBase.transform.FindChild("anim/base/result").gameObject.SetActive(false);
 			objectHiLowBase.transform.FindChild("anim/base/end").gameObject.SetActive(true);
-			TextMesh textMesh7 = (TextMesh)objectHiLowBase.transform.FindChild("anim/base/end/frame_end/text").GetComponent(typeof(TextMesh));
-			textMesh7.text = "<color=red><size=90>" + bet_coin.ToString("N0") + "</size></color> GET";
+			((TextMesh)objectHiLowBase.transform.FindChild("anim/base/end/frame_end/text").GetComponent(typeof(TextMesh))).text = "<color=red><size=90>" + bet_coin.ToString("N0") + "</size></color> GET";
 			return;
 		}
 	}
 
 	public virtual void setStatusCoin(float num)
 	{
-		int value = 0;
 		// The animated float is truncated for display. Example: 1249.9 shows as 1,249.
-		value = (int)num;
-		TextMesh textMesh = (TextMesh)objectHiLowBase.transform.FindChild("anim/base/frame_coin/text").GetComponent(typeof(TextMesh));
-		textMesh.text = string.Empty + value.ToString("N0");
+		((TextMesh)objectHiLowBase.transform.FindChild("anim/base/frame_coin/text").GetComponent(typeof(TextMesh))).text = string.Empty + ((int)num).ToString("N0");
 	}
 
 	public virtual void setStatusBet(float num)
 	{
-		int value = 0;
-		value = (int)num;
-		TextMesh textMesh = (TextMesh)objectHiLowBase.transform.FindChild("anim/base/result/text_coin").GetComponent(typeof(TextMesh));
-		textMesh.text = string.Empty + value.ToString("N0");
+		((TextMesh)objectHiLowBase.transform.FindChild("anim/base/result/text_coin").GetComponent(typeof(TextMesh))).text = string.Empty + ((int)num).ToString("N0");
 	}
 
 	public virtual void destroy()
@@ -256,8 +236,6 @@ public class HiLowCode : MonoBehaviour
 	{
 		int topRank = 0;
 		int underRank = 0;
-		float num = 0f;
-		float num2 = 0f;
 		choice = _choice;
 		// Equal ranks are a draw whatever the choice: result becomes RESULT_DRAW and bet_coin is
 		// left unchanged, so the same stake carries into the next round.
@@ -296,10 +274,8 @@ public class HiLowCode : MonoBehaviour
 		{
 			// A win starts a 60-frame count-up from the old stake to double. Example: bet 500 adds
 			// 500 / 60 ≈ 8.33 per frame, reaching 1000.
-			num = bet_coin;
-			num2 = 60f;
-			coin_count = 60;
-			coin_count_add = num / num2;
+			coin_count = COIN_WARIWARI;
+			coin_count_add = bet_coin / (float)COIN_WARIWARI;
 			coin_count_base = bet_coin;
 			// bet_coin now holds the doubled stake. It is paid into data_coin only when the player
 			// cashes out.
@@ -309,11 +285,8 @@ public class HiLowCode : MonoBehaviour
 		{
 			// A loss counts the shown stake down to 0 over 60 frames with the same per-frame step,
 			// negated.
-			num = bet_coin;
-			num2 = 60f;
-			coin_count = 60;
-			coin_count_add = num / num2;
-			coin_count_add = 0f - coin_count_add;
+			coin_count = COIN_WARIWARI;
+			coin_count_add = -bet_coin / (float)COIN_WARIWARI;
 			coin_count_base = bet_coin;
 			bet_coin = 0;
 		}
@@ -341,13 +314,10 @@ public class HiLowCode : MonoBehaviour
 
 	public virtual void process()
 	{
-		bool pressed = false;
+		bool pressed = true;
 		int remain = 0;
 		int total = 0;
-		float num = 0f;
-		float num2 = 0f;
 		// pressed is always true, so each check below reads "was this input triggered".
-		pressed = true;
 		// While the how-to popup is open, only its close input is handled; every other state is
 		// frozen.
 		if (popupHowto)
@@ -451,11 +421,8 @@ public class HiLowCode : MonoBehaviour
 				// setStatus shows.
 				if (bet_coin != 0)
 				{
-					num = bet_coin;
-					num2 = 60f;
-					coin_count = 60;
-					coin_count_add = num / num2;
-					coin_count_add = 0f - coin_count_add;
+					coin_count = COIN_WARIWARI;
+					coin_count_add = -bet_coin / (float)COIN_WARIWARI;
 					// The countdown starts from the balance before deduction; setGame subtracts
 					// the stake when the animation ends.
 					coin_count_base = MainProcessCode.data_coin;
@@ -542,10 +509,8 @@ public class HiLowCode : MonoBehaviour
 				setStatus();
 				// Cash-out counts the displayed balance up by the current bet_coin over 60 frames.
 				// bet_coin is 0 here after a loss, so the count-up adds nothing.
-				num = bet_coin;
-				num2 = 60f;
-				coin_count = 60;
-				coin_count_add = num / num2;
+				coin_count = COIN_WARIWARI;
+				coin_count_add = bet_coin / (float)COIN_WARIWARI;
 				coin_count_base = MainProcessCode.data_coin;
 				mainProcessCode.initRectangle();
 				mainProcessCode.showRectangle(MainProcessCode.RECTANGLE_TYPE_COUNT_TRAP, DataCode.TRAP_TIME3, 3, false);
@@ -559,7 +524,7 @@ public class HiLowCode : MonoBehaviour
 		case STATE_END:
 			// Leaving the end screen is blocked until the payout animation has finished and the
 			// balance is saved.
-			if (!(coin_count != 0))
+			if (coin_count == 0)
 			{
 				if (pressed == mainProcessCode.checkInput(InputCode.INPUT_BUTTON_OK))
 				{
@@ -621,9 +586,5 @@ public class HiLowCode : MonoBehaviour
 	{
 		objectHiLowBase.transform.FindChild("anim/base/result/INPUT_BUTTON_END").gameObject.SetActive(true);
 		objectHiLowBase.transform.FindChild("anim/base/result/INPUT_BUTTON_NEXT").gameObject.SetActive(true);
-	}
-
-	public virtual void Main()
-	{
 	}
 }
