@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class LibCode : MonoBehaviour {
+public class LibCode : MonoBehaviour {
 
 	/// <summary>
 	/// Gets the collection screen from the main process: shows coins, completion and pages of
@@ -29,7 +29,7 @@ public partial class LibCode : MonoBehaviour {
 		MainProcessCode.sub_state = MainProcessCode.MAINPROCESS_3000_LIB_MAIN;
 		MainProcessCode.wait_timer = 0;
 
-		objectLibBase = (GameObject)Instantiate( (GameObject)Resources.Load ("Prefabs/prefabLibBase",typeof(GameObject)));
+		objectLibBase = (GameObject)Instantiate( Resources.Load ("Prefabs/prefabLibBase",typeof(GameObject)));
 	    // Starts on the page saved when a cell was last opened, so returning from an item view
 	    // keeps the place.
 	    page = MainProcessCode.lib_page;
@@ -41,9 +41,9 @@ public partial class LibCode : MonoBehaviour {
 
 	public virtual void setStatus(){
 		int i = 0;
-        ((TextMesh)objectLibBase.transform.FindChild("anim/base/frame_coin/text").GetComponent( (System.Type)typeof(TextMesh))).text = ""+MainProcessCode.data_coin.ToString("N0");
-        ((TextMesh)objectLibBase.transform.FindChild("anim/base/frame_complete/text").GetComponent( (System.Type)typeof(TextMesh) )).text = mainProcessCode.getItemPercent()+"%";
-		((TextMesh)objectLibBase.transform.FindChild("anim/base/frame_page/text").GetComponent( (System.Type)typeof(TextMesh) )).text = (page+1)+"/"+page_max;
+        ((TextMesh)objectLibBase.transform.FindChild("anim/base/frame_coin/text").GetComponent( typeof(TextMesh))).text = ""+MainProcessCode.data_coin.ToString("N0");
+        ((TextMesh)objectLibBase.transform.FindChild("anim/base/frame_complete/text").GetComponent( typeof(TextMesh) )).text = mainProcessCode.getItemPercent()+"%";
+		((TextMesh)objectLibBase.transform.FindChild("anim/base/frame_page/text").GetComponent( typeof(TextMesh) )).text = (page+1)+"/"+page_max;
 
 	}
 
@@ -61,9 +61,9 @@ public partial class LibCode : MonoBehaviour {
 			cell = objectLibBase.transform.FindChild("anim/base/INPUT_BUTTON_CELL_" + i);
 
 			if( MainProcessCode.data_items[index] == 1 ){
-				((SpriteRenderer)cell.GetComponent( (System.Type)typeof(SpriteRenderer) )).sprite = mainProcessCode.spriteThumbernails[DataCode.getItemData_IMG1(index)];
+				((SpriteRenderer)cell.GetComponent( typeof(SpriteRenderer) )).sprite = mainProcessCode.spriteThumbernails[DataCode.getItemData_IMG1(index)];
 			}else{
-				((SpriteRenderer)cell.GetComponent( (System.Type)typeof(SpriteRenderer) )).sprite = mainProcessCode.spriteTumbernail_off;
+				((SpriteRenderer)cell.GetComponent( typeof(SpriteRenderer) )).sprite = mainProcessCode.spriteTumbernail_off;
 			}
 			cell.FindChild("new").gameObject.SetActive( MainProcessCode.data_items[index] == 1 && MainProcessCode.data_looks[index] == 1 );
 		}
